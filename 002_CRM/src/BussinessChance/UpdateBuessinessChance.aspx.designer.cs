@@ -1,0 +1,31 @@
+namespace CRM.BussinessChance
+{
+    public partial class UpdateBuessinessChance
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.ImageButton imgBtnSave;
+        protected global::System.Web.UI.WebControls.ImageButton imgBtnBack;
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+        protected global::AgileControl.AgileHiddenField hfId;
+        protected global::AgileControl.AgileTextBox txtName;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
+        protected global::AgileControl.AgileTextBox txtCustomerId;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator2;
+        protected global::AgileControl.AgileHiddenField hfCustomer;
+        protected global::AgileControl.AgileTextBox txtCode;
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator3;
+        protected global::AgileControl.AgileDropDownList ddlImportance;
+        protected global::AgileControl.AgileTextBox txtSaleAmount;
+        protected global::AgileControl.AgileDropDownList ddlPhase;
+        protected global::AgileControl.AgileTextBox txtProduction;
+        protected global::AgileControl.AgileHiddenField hfProduction;
+        protected global::System.Web.UI.WebControls.DropDownList ddlHitRate;
+        protected global::AgileControl.AgileLabel lblHitRate;
+        protected global::AgileControl.AgileTextBox txtStartFrom;
+        protected global::AgileControl.AgileTextBox txtPlanToEnd;
+        protected global::AgileControl.AgileTextBox txtSalesman;
+        protected global::AgileControl.AgileHiddenField hfSalesman;
+        protected global::AgileControl.AgileTextArea txtAreaSummary;
+        protected global::AgileControl.AgileTextArea txtAreaAnalysis;
+    }
+}

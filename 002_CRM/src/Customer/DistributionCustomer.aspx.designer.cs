@@ -1,0 +1,11 @@
+namespace CRM.Customer
+{
+    public partial class DistributionCustomer
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.TextBox txtName;
+        protected global::System.Web.UI.WebControls.Button btnSearch;
+        protected global::System.Web.UI.WebControls.GridView gvUser;
+        protected global::CRM.Pagenation.Pagenation Pagenation2;
+    }
+}

@@ -1,0 +1,18 @@
+namespace CRM.WorkReport
+{
+    public partial class ViewDailyReport1
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.ImageButton imgBtnUpdate;
+        protected global::System.Web.UI.WebControls.ImageButton imgBtnBack;
+        protected global::AgileControl.AgileLabel lblDate;
+        protected global::AgileControl.AgileLabel lblTechStudy;
+        protected global::AgileControl.AgileLabel lblBizStudy;
+        protected global::AgileControl.AgileLabel lblCstDev;
+        protected global::System.Web.UI.HtmlControls.HtmlTableRow mangerIdea;
+        protected global::AgileControl.AgileLabel lblSuggestion;
+        protected global::System.Web.UI.HtmlControls.HtmlTableRow Tr1;
+        protected global::AgileControl.AgileLabel lblStatus;
+    }
+}

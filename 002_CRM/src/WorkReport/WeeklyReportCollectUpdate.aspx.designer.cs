@@ -1,0 +1,25 @@
+namespace CRM.WorkReport
+{
+    public partial class WeeklyReportCollectUpdate
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.ImageButton imgBtnSave;
+        protected global::System.Web.UI.WebControls.ImageButton imgBtnBack;
+        protected global::AgileControl.AgileHiddenField hfId;
+        protected global::AgileControl.AgileTextBox txtStartDate;
+        protected global::AgileControl.AgileTextBox txtEndDate;
+        protected global::System.Web.UI.WebControls.CompareValidator CompareValidator1;
+        protected global::System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
+        protected global::System.Web.UI.WebControls.Label Lab_Name;
+        protected global::System.Web.UI.WebControls.Label Lab_Role;
+        protected global::AgileControl.AgileTextArea txtAreaContent;
+        protected global::AgileControl.AgileTextArea txtAreaPlans;
+        protected global::AgileControl.AgileTextArea txtAreaSuport;
+        protected global::System.Web.UI.WebControls.Repeater Repeater1;
+        protected global::AgileControl.AgileTextArea txtAreaNeedPublic;
+        protected global::AgileControl.AgileTextArea txtAreaDepartmentManagerSuggestion;
+        protected global::AgileControl.AgileTextArea txtAreaManagerSuggestion;
+        protected global::AgileControl.AgileTextArea txtAreaOtherSuggestion;
+        protected global::AgileControl.AgileTextArea txtAreaRemark;
+    }
+}

@@ -1,0 +1,11 @@
+using AgileBasic;
+using Entity;
+using System.Data.SqlClient;
+
+
+namespace DataAccess
+{
+    public class PowerListDA : AgileBasic.DataAccessBase
+    {
+    }
+}

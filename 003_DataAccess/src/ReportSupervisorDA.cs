@@ -1,0 +1,10 @@
+using AgileBasic;
+using Entity;
+using System.Data.SqlClient;
+
+namespace DataAccess
+{
+    public class ReportSupervisorDA : DataAccessBase
+    {
+    }
+}
