@@ -21,4 +21,18 @@ namespace AgileControl
         Common.ValueType ValueType { get; set; }
         string Group { get; set; }
     }
+
+    /// <summary>
+    /// A control bound to one property of one entity.
+    /// </summary>
+    public interface IAgileBasicControl : IAgileControl
+    {
+    }
+
+    /// <summary>
+    /// A control bound to a list of entities, such as a grid.
+    /// </summary>
+    public interface IAgileAggregateControl : IAgileControl
+    {
+    }
 }

@@ -6,12 +6,12 @@ namespace Entity
     /// <summary>
     /// 用户信息报表数据
     /// </summary>
-    public class ReportDataSourse_SysUser
+    public class ReportSourse_SysUser : System.Data.DataSet
     {
         /// <summary>
         /// Carries no table attribute and no properties, only a parameterless constructor.
         /// </summary>
-        public ReportDataSourse_SysUser()
+        public ReportSourse_SysUser()
         {
         }
     }
