@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 using AgileControl;
 using Entity;
 using Proxy;
-using Common.Common;
+using Function = Common.Common.Function;
 using System.Web;
 using System.Configuration;
 using Bussiness;

@@ -35,8 +35,8 @@ namespace CRM.ActionRecord
             if (Request.QueryString["cstId"] != null)
             {
                 int cusId = int.Parse(Request.QueryString["cstId"].ToString());
-                Customer customer = new Customer();
-                customer = customer.GetEntity(cusId) as Customer;
+                Entity.Customer customer = new Entity.Customer();
+                customer = customer.GetEntity(cusId) as Entity.Customer;
                 hfCustomerId.Value = customer.Id.ToString();
                 txtCustomerId.Text = customer.Name;
             }

@@ -40,8 +40,8 @@ namespace CRM.ActionRecord
             if (Request.QueryString["cstId"] != null)
             {
                 int Id = int.Parse(Request.QueryString["cstId"].ToString());
-                Customer c = new Customer();
-                c = c.GetEntity(Id) as Customer;
+                Entity.Customer c = new Entity.Customer();
+                c = c.GetEntity(Id) as Entity.Customer;
                 hfCustomerId.Value =c.Id.ToString();
                 txtCustomerId.Text = c.Name;
             }

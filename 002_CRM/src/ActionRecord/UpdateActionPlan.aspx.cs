@@ -32,8 +32,8 @@ namespace CRM.ActionRecord
             AP = (ActionPlan)AP.GetEntity(Request.QueryString["id"]);
             try
             {
-                Customer Cst = new Customer();
-                Cst = (Customer)Cst.GetEntity(AP.CustomerId);
+                Entity.Customer Cst = new Entity.Customer();
+                Cst = (Entity.Customer)Cst.GetEntity(AP.CustomerId);
                 txtCustomerId.Text = Cst.Name;
             }
             catch 

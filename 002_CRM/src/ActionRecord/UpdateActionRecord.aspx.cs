@@ -44,7 +44,7 @@ namespace CRM.ActionRecord
                 this.txtCustomerId.Text = "";
             }
             //相关销售机会
-            BussinessChance BussinessChance = new BussinessChance();
+            Entity.BussinessChance BussinessChance = new Entity.BussinessChance();
             try
             {
                 BussinessChance = BussinessChance.GetEntity(actionRecord.ChanceId); 

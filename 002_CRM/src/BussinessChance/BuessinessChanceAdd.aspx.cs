@@ -19,7 +19,6 @@ using System.Configuration;
 using Bussiness;
 #endregion
 #region using Common
-using Common.Common;
 #endregion 
 namespace CRM.BussinessChance
 {
@@ -52,7 +51,7 @@ namespace CRM.BussinessChance
 			{
 
 				hfCustomer.Value = Request.QueryString["cstId"].ToString();
-				Customer customer = new Customer();
+				Entity.Customer customer = new Entity.Customer();
 				txtCustomer.ReadOnly = true;
 				txtCustomer.Text = customer.GetEntity(hfCustomer.Value).Name;
 			}

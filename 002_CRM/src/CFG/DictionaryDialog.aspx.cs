@@ -24,14 +24,14 @@ namespace CRM.CFG
                 if (Request.QueryString["parentDicId"] != null)
                 {
                     int parentId = int.Parse(Request.QueryString["parentDicId"].ToString());
-                    Dictionary dic = new Dictionary();
+                    Entity.Dictionary dic = new Entity.Dictionary();
                     dic = dic.GetEntity(parentId);
                     this.lblTitle.Text = dic.Name + "列表";
                     DictionaryProxy dp = new DictionaryProxy();
                     var dics = from d in dp.GetAll()
                                where d.ParentId == parentId
                                select d;
-                    foreach (Dictionary d in dics)
+                    foreach (Entity.Dictionary d in dics)
                     {
                         TreeNode child = new TreeNode();
                         child.Text = d.Name;

@@ -37,8 +37,8 @@ namespace CRM.CFG
         /// </summary>
         private void BindTree()
         {
-            Dictionary dic = new Dictionary();
-            List<Dictionary> list = dic.GetAll();
+            Entity.Dictionary dic = new Entity.Dictionary();
+            List<Entity.Dictionary> list = dic.GetAll();
 
 
             TreeNode tn = new TreeNode("字典树", "0");
@@ -53,12 +53,12 @@ namespace CRM.CFG
         /// <param name="source">list集合</param>
         /// <param name="parentNode">树节点</param>
         /// <remarks>绑定树方法时所使用的递归方法</remarks>
-        private void RecursiveBinding(List<Dictionary> source, TreeNode parentNode)
+        private void RecursiveBinding(List<Entity.Dictionary> source, TreeNode parentNode)
         {
             TreeNode tnTchild;
             int parentId = Int32.Parse(parentNode.Value);
-            List<Dictionary> @where = source.Where(t => t.ParentId == parentId).ToList<Dictionary>();
-            foreach (Dictionary Entity in @where)
+            List<Entity.Dictionary> @where = source.Where(t => t.ParentId == parentId).ToList<Entity.Dictionary>();
+            foreach (Entity.Dictionary Entity in @where)
             {
                 tnTchild = new TreeNode();
                 tnTchild.Text = HttpUtility.HtmlEncode(Entity.Name);
@@ -109,11 +109,11 @@ namespace CRM.CFG
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
-            Dictionary dic = new Dictionary();
+            Entity.Dictionary dic = new Entity.Dictionary();
             dic.Description = txtDesc_add.Text.Trim();
             dic.Name = txtname_add.Text.Trim();
             dic.ParentId = Int32.Parse(this.tvDictionary.SelectedNode.Value);
-            Dictionary newDic = dic.Insert();
+            Entity.Dictionary newDic = dic.Insert();
             TreeNode tn = new TreeNode();
             tn.Text = HttpUtility.HtmlEncode(dic.Name);
             tn.Value = newDic.Id.ToString();
@@ -142,7 +142,7 @@ namespace CRM.CFG
             DeleteNodes(this.tvDictionary.SelectedNode, DeleteList);
             foreach (int id in DeleteList)
             {
-                Dictionary d = new Dictionary();
+                Entity.Dictionary d = new Entity.Dictionary();
                 d.Id = id;
                 d.Delete();
             }
@@ -182,7 +182,7 @@ namespace CRM.CFG
         /// <param name="e"></param>
         protected void btnUpdate_Click(object sender, EventArgs e)
         {
-            Dictionary dic = new Dictionary();
+            Entity.Dictionary dic = new Entity.Dictionary();
             dic = dic.GetEntity(this.tvDictionary.SelectedNode.Value);
             dic.Name = txtName_update.Text.Trim();
             dic.Description = txtDesc_update.Text.Trim();

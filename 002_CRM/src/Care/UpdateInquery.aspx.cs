@@ -82,7 +82,7 @@ namespace CRM.Care
             }
             catch
             {
-                PubFunc.RunScript(this, "alert('" + Resourse.Message.ErrorUpdateMsg + "');", MessageType.Failure);
+                PubFunc.RunScript(this, "alert('" + Resourse.Message.ErrorUpdateMsg + "');");
             }
         }
         protected void imgBtnBack_Click(object sender, ImageClickEventArgs e)

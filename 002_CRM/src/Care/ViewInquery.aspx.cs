@@ -47,7 +47,7 @@ namespace CRM.Care
             try
             {
                 int id = int.Parse(lblCustomer.Text.Trim());
-                lblCustomer.Text = new Customer().GetEntity(id).Name;
+                lblCustomer.Text = new Entity.Customer().GetEntity(id).Name;
                 int lmId = int.Parse(lblInqueryPerson.Text.Trim());
                 lblInqueryPerson.Text = new LinkMan().GetEntity(lmId).Name;
                 lblInqueryTime.Text = lblInqueryTime.Text != "" ? DateTime.Parse(lblInqueryTime.Text).ToString("yyyy-MM-dd HH:mm") : "";

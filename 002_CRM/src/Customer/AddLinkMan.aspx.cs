@@ -77,7 +77,7 @@ namespace CRM.Customer
 
         public void bind()
         {
-            Common.Common.Function function = new Common.Common.Function();
+            global::Common.Common.Function function = new global::Common.Common.Function();
             // Birthday is only reformatted when not empty; unlike the edit page, a formatting
             // error here is not caught.
             if (this.txtBirthday.Text != "")

@@ -318,19 +318,19 @@ namespace CRM.Customer
 
                 if (favouriteList.Count > 0)
                 {
-                    CRM.PubFunc.RunScript(this, "alert('此客户已收藏过,不可以再次收藏！');", 2);
+                    PubFunc.RunScript(this, "alert('此客户已收藏过,不可以再次收藏！');", 2);
                 }
                 else
                 {
                     favourite.CustomerId = intCustomerId;
                     favourite.UserId = Convert.ToInt32(ViewState["UserId"].ToString());
                     favourite.Insert();
-                    CRM.PubFunc.RunScript(this, "alert('收藏成功！');", 2);
+                    PubFunc.RunScript(this, "alert('收藏成功！');", 2);
                 }
             }
             catch
             {
-                CRM.PubFunc.RunScript(this, "alert('操作失败！');", 2);
+                PubFunc.RunScript(this, "alert('操作失败！');", 2);
             }
         }
 

@@ -225,13 +225,13 @@ namespace CRM.Customer
 
                 if (codeList.Count > 0)
                 {
-                    CRM.PubFunc.RunScript(this, "alert('已有此客户编号！');", 2);
+                    PubFunc.RunScript(this, "alert('已有此客户编号！');", 2);
                     return;
                 }
 
                 if (customerList.Count > 0)
                 {
-                    CRM.PubFunc.RunScript(this, "alert('已有此客户名称！');", 2);
+                    PubFunc.RunScript(this, "alert('已有此客户名称！');", 2);
                 }
                 else
                 {
@@ -239,19 +239,19 @@ namespace CRM.Customer
                     {
                         this.hfSalesMan.Value = "0";
                         base.Update();
-                        CRM.PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.UpdateMsg + "');Redirect('ViewCustomer.aspx?id=" 
+                        PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.UpdateMsg + "');Redirect('ViewCustomer.aspx?id=" 
                             + GetScriptId() + "')", 1);
                     }
                     else    //用户选择非公共客户
                     {
                         if (this.hfSalesMan.Value == "0" || this.hfSalesMan.Value == "")
                         {
-                            CRM.PubFunc.RunScript(this, "alert('请选择销售员！');", 1);
+                            PubFunc.RunScript(this, "alert('请选择销售员！');", 1);
                         }
                         else
                         {
                             base.Update();
-                            CRM.PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.UpdateMsg + "');Redirect('ViewCustomer.aspx?id=" 
+                            PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.UpdateMsg + "');Redirect('ViewCustomer.aspx?id=" 
                                 + GetScriptId() + "')", 1);
                         }
                     }
@@ -259,7 +259,7 @@ namespace CRM.Customer
             }
             catch
             {
-                CRM.PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.ErrorUpdateMsg + "');", 1);
+                PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.ErrorUpdateMsg + "');", 1);
             }
         }
 
@@ -270,7 +270,7 @@ namespace CRM.Customer
         /// <param name="e"></param>
         protected void imgBtnBack_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
-            CRM.PubFunc.RunScript(this, "Redirect('ViewCustomer.aspx?id=" + GetScriptId() + "')");
+            PubFunc.RunScript(this, "Redirect('ViewCustomer.aspx?id=" + GetScriptId() + "')");
         }
 
         private string GetScriptId()

@@ -163,10 +163,10 @@ namespace CRM.Customer
 
         private void TransferData()
         {
-            Common.Common.Function function;
+            global::Common.Common.Function function;
             try
             {
-                function = new Common.Common.Function();
+                function = new global::Common.Common.Function();
                 // Runs after Initial has filled the controls, so it reformats the stored birthday
                 // text; if formatting fails, the field is blanked rather than showing the raw
                 // value.

@@ -2,7 +2,7 @@ namespace CRM.Customer
 {
     using AgileBasic;
     using AgileControl;
-    using Common.Common;
+    using Function = Common.Common.Function;
     using Entity;
     using Proxy;
     using Resourse;

@@ -7,9 +7,7 @@ using System.Web.UI.WebControls;
 using Proxy;
 using Entity;
 using Bussiness;
-using AgileBasic.Web.UI;
 using AgileControl;
-using AgileControl.Common;
 using System.Configuration;
 using System.Data;
 using System.Web.UI.HtmlControls;
@@ -40,7 +38,7 @@ namespace CRM.Order
                 if (Request.QueryString["cstId"] != null)
                 {
                     ViewState["CustomerId"] = Request.QueryString["cstId"].ToString();
-                    Customer cst = new Customer();
+                    Entity.Customer cst = new Entity.Customer();
                     txtCustomerId.Text = cst.GetEntity(int.Parse(ViewState["CustomerId"].ToString())).Name;
                     hfCustomerId.Value = ViewState["CustomerId"].ToString();
                 }
@@ -165,9 +163,9 @@ namespace CRM.Order
                         (proxyOrder).OrderlistDeleteCode(2, txtCode.Text);
                     }
                     List<object> orderlists = Insert(string.Empty);
-                    int orderId = (orderlists[0] as OrderList).Id;
+                    int orderId = (orderlists[0] as Entity.OrderList).Id;
                     GridOrder.AgileValue = orderId;
-                    GridOrder.ValueType = AgileControl.Common.ValueType.one;
+                    GridOrder.ValueType = AgileControl.Common.ValueType.Int;
                     string msReConfirmInfo = GridOrder.Group;
                     Insert(msReConfirmInfo);
                     PubFunc.RunScript(this, "alert('添加成功');Redirect('OrderList.aspx')");
@@ -298,13 +296,13 @@ namespace CRM.Order
             if (hfCustomerId.Value != "")
             {
                 int cstId = int.Parse(hfCustomerId.Value);
-                Customer cst = new Customer();
+                Entity.Customer cst = new Entity.Customer();
                 txtCustomerId.Text = cst.GetEntity(cstId).Name;
             }
             if (hfChanceId.Value != "")
             {
                 int chanceId = int.Parse(hfChanceId.Value);
-                BussinessChance chance = new BussinessChance();
+                Entity.BussinessChance chance = new Entity.BussinessChance();
                 txtChanceId.Text = chance.GetEntity(chanceId).Name;
             }
             if (hfLinkManId.Value != "")
@@ -354,8 +352,8 @@ namespace CRM.Order
             Dictionary dic = new Dictionary();
             LinkMan linkman = new LinkMan();
             SysUser user = new SysUser();
-            Customer custorer = new Customer();
-            BussinessChance chance = new BussinessChance();
+            Entity.Customer custorer = new Entity.Customer();
+            Entity.BussinessChance chance = new Entity.BussinessChance();
             if (num == 1)//订单类型
             {
                 return dic.GetAll().Where(d => d.Id == txt).Single().Name;

@@ -11,7 +11,7 @@ using Bussiness;
 using Entity;
 using Proxy;
 using Common;
-using Common.Common;
+using Function = Common.Common.Function;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using CRM;
 using Proxy;
 using Entity;
-using Common.Common;
 using AgileBasic;
 using CRM.Resourse;
 namespace CRM.Order

@@ -24,7 +24,6 @@ using System.Configuration;
 using CRM.Resourse;
 #endregion
 #region using Common
-using Common.Common;
 #endregion
 namespace CRM.Production
 {

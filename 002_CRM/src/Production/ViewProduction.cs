@@ -65,7 +65,7 @@ namespace CRM.Production
 
         protected void imgBtnDelete_Click(object sender, ImageClickEventArgs e)
         {
-            CRM.Proxy.ProductionProxy productionProxy = new Proxy.ProductionProxy();
+            Proxy.ProductionProxy productionProxy = new Proxy.ProductionProxy();
             Entity.Production spirit = new Entity.Production();
 
             spirit.Id = int.Parse(this.ViewState["ID"].ToString());

@@ -5,8 +5,8 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Microsoft.Reporting.WebForms;
-using CRM.Entity;
-using CRM.Proxy;
+using Entity;
+using Proxy;
 
 namespace CRM.Report
 {
@@ -31,7 +31,7 @@ namespace CRM.Report
         {
             try
             {
-                 CRM.Proxy.DictionaryProxy dictionaryProxy = new CRM.Proxy.DictionaryProxy();
+                 Proxy.DictionaryProxy dictionaryProxy = new Proxy.DictionaryProxy();
                  Entity.Dictionary dicType = dictionaryProxy.Bussiness.GetDictionaryByName("产品类型");
 
                 Entity.Dictionary dic = new Entity.Dictionary();
@@ -106,17 +106,17 @@ namespace CRM.Report
 
         protected void imgBtnToPDF_Click(object sender, ImageClickEventArgs e)
         {
-            PubFunc.ExportReport(PubFunc.ExportType.ToPDF, System.Web.HttpContext.Current, this.rvProductList, "产品销售汇总");
+            PubFunc.ExportReport(PubFunc.ExportType.PDF, System.Web.HttpContext.Current, this.rvProductList, "产品销售汇总");
         }
 
         protected void imgBtnToExcel_Click(object sender, ImageClickEventArgs e)
         {
-            PubFunc.ExportReport(PubFunc.ExportType.ToExcel, System.Web.HttpContext.Current, this.rvProductList, "产品销售汇总");
+            PubFunc.ExportReport(PubFunc.ExportType.Excel, System.Web.HttpContext.Current, this.rvProductList, "产品销售汇总");
         }
 
         protected void imgBtnToWord_Click(object sender, ImageClickEventArgs e)
         {
-            PubFunc.ExportReport(PubFunc.ExportType.ToWord, System.Web.HttpContext.Current, this.rvProductList, "产品销售汇总");
+            PubFunc.ExportReport(PubFunc.ExportType.Word, System.Web.HttpContext.Current, this.rvProductList, "产品销售汇总");
         }
 
     }

@@ -75,7 +75,7 @@ namespace CRM.Report
 
         protected void imgBtnToExcel_Click(object sender, ImageClickEventArgs e)
         {
-            PubFunc.ExportReport(PubFunc.ExportType.EXCEL, HttpContext.Current, rvRegion, "区域销售额对比");
+            PubFunc.ExportReport(PubFunc.ExportType.Excel, HttpContext.Current, rvRegion, "区域销售额对比");
         }
 
         protected void imgBtnToWord_Click(object sender, ImageClickEventArgs e)

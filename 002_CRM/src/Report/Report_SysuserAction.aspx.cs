@@ -3,9 +3,9 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
-using CRM.Proxy;
+using Proxy;
 using Microsoft.Reporting.WebForms;
-using CRM.Entity;
+using Entity;
 using CRM;
 
 namespace CRM.Report
@@ -69,17 +69,17 @@ namespace CRM.Report
 
         protected void imgBtnToPDF_Click(object sender, ImageClickEventArgs e)
         {
-            PubFunc.ExportReport(PubFunc.ExportType.ToPDF, System.Web.HttpContext.Current, this.ReportViewer_Sysuser, "Report_SysuserAction");
+            PubFunc.ExportReport(PubFunc.ExportType.PDF, System.Web.HttpContext.Current, this.ReportViewer_Sysuser, "Report_SysuserAction");
         }
 
         protected void imgBtnToExcel_Click(object sender, ImageClickEventArgs e)
         {
-            PubFunc.ExportReport(PubFunc.ExportType.ToExcel, System.Web.HttpContext.Current, this.ReportViewer_Sysuser, "Report_SysuserAction");
+            PubFunc.ExportReport(PubFunc.ExportType.Excel, System.Web.HttpContext.Current, this.ReportViewer_Sysuser, "Report_SysuserAction");
         }
 
         protected void imgBtnToWord_Click(object sender, ImageClickEventArgs e)
         {
-            PubFunc.ExportReport(PubFunc.ExportType.ToWord, System.Web.HttpContext.Current, this.ReportViewer_Sysuser, "Report_SysuserAction");
+            PubFunc.ExportReport(PubFunc.ExportType.Word, System.Web.HttpContext.Current, this.ReportViewer_Sysuser, "Report_SysuserAction");
         }
         protected void imgback_Click(object sender, ImageClickEventArgs e)
         {

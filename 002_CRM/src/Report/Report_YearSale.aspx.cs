@@ -78,11 +78,11 @@ namespace CRM.Report
         }
         protected void imgBtnToExcel_Click(object sender, ImageClickEventArgs e)
         {
-            PubFunc.ExportReport(PubFunc.ExportType.EXCEL, HttpContext.Current, ReportViewer_YearSale, "年度销售额走势");
+            PubFunc.ExportReport(PubFunc.ExportType.Excel, HttpContext.Current, ReportViewer_YearSale, "年度销售额走势");
         }
         protected void imgBtnToWord_Click(object sender, ImageClickEventArgs e)
         {
-            PubFunc.ExportReport(PubFunc.ExportType.WORD, HttpContext.Current, ReportViewer_YearSale, "年度销售额走势");
+            PubFunc.ExportReport(PubFunc.ExportType.Word, HttpContext.Current, ReportViewer_YearSale, "年度销售额走势");
         }
         protected void btnBind_Click(object sender, EventArgs e)
         {

@@ -1,4 +1,4 @@
-using CRM.Proxy;
+using Proxy;
 using CRM.Resourse;
 using Entity;
 using System;

@@ -6,7 +6,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using AgileControl;
-using Common.Common;
+using Function = Common.Common.Function;
 using Entity;
 using CRM.Uploader;
 using Proxy;

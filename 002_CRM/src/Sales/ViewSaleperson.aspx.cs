@@ -2,7 +2,7 @@ namespace CRM.Sales
 {
     using AgileBasic;
     using AgileControl;
-    using Common.Common;
+    using Function = Common.Common.Function;
     using Entity;
     using Proxy;
     using System;

@@ -40,9 +40,9 @@ namespace CRM.SystManagement
 
         private void InitDropdown()
         {
-            Entity.Dictionary D = (new CRM.Proxy.DictionaryProxy()).GetDictionaryByName("产品类型");
+            Entity.Dictionary D = (new Proxy.DictionaryProxy()).GetDictionaryByName("产品类型");
             ddlType.Filter = "parentId=" + D.Id;
-            D = (new CRM.Proxy.DictionaryProxy()).GetDictionaryByName("计量单位");
+            D = (new Proxy.DictionaryProxy()).GetDictionaryByName("计量单位");
             ddlUnit.Filter = "parentId=" + D.Id;
         }
         #endregion

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using AgileControl;
-using Common.Common;
 using Proxy;
 using Entity;
 

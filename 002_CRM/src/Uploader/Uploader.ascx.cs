@@ -1,5 +1,5 @@
 using System;
-using Common.Common;
+using UploadExtension = Common.Common.UploadExtension;
 using System.Web.UI.WebControls;
 
 namespace CRM.Uploader

@@ -113,7 +113,7 @@ namespace CRM.WorkReport
             {
                 if (dt.Rows[i]["rptId"] != DBNull.Value)
                 {
-                    DailyReport daily = (DailyReport)new DailyReport().GetEntity(dt.Rows[i]["rptId"].ToString());
+                    Entity.DailyReport daily = (Entity.DailyReport)new Entity.DailyReport().GetEntity(dt.Rows[i]["rptId"].ToString());
                     daily.Suggestion = (rptDailyGrid.Items[i].FindControl("txtSuggestion") as TextBox).Text;
                     daily.Update();
                 }
@@ -133,7 +133,7 @@ namespace CRM.WorkReport
             {
                 if (dt.Rows[i]["rptId"] != DBNull.Value)
                 {
-                    DailyReport daily = (DailyReport)new DailyReport().GetEntity(dt.Rows[i]["rptId"].ToString());
+                    Entity.DailyReport daily = (Entity.DailyReport)new Entity.DailyReport().GetEntity(dt.Rows[i]["rptId"].ToString());
                     daily.Suggestion = (rptDailyGrid.Items[i].FindControl("txtSuggestion") as TextBox).Text;
                     daily.Status = new DictionaryProxy().GetDictionaryByName("完成").Id;
                     daily.Update();
@@ -148,7 +148,7 @@ namespace CRM.WorkReport
                 }
                 else
                 {
-                    DailyReport daily=new DailyReport();
+                    Entity.DailyReport daily=new Entity.DailyReport();
                     daily.Status=new DictionaryProxy().GetDictionaryByName("完成").Id;
                     daily.userId=int.Parse(dt.Rows[i]["Id"].ToString());
                     daily.Date=new DateTime(DateTime.Parse(DateTime.Parse(Request.QueryString["Date"]).ToString("yyyy-MM-dd")).Ticks);

@@ -10,9 +10,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using CRM.Entity;
+using Entity;
 using AgileBasic;
-using CRM.Proxy;
+using Proxy;
 
 namespace CRM.WorkReport
 {
@@ -28,7 +28,7 @@ namespace CRM.WorkReport
 
         protected bool showAduit(string Date)
         {
-            IList<DailyReport> result;
+            IList<Entity.DailyReport> result;
             DateTime dt = DateTime.Parse(Date);
             DateTime dtNow = DateTime.Now;
                 dtNow=dtNow.AddDays(-3);
@@ -37,7 +37,7 @@ namespace CRM.WorkReport
             
                 int WorkReportStatusAudit = (new DictionaryProxy()).GetDictionaryByName("已提交").Id;
                 int WorkReportStatusReturn = (new DictionaryProxy()).GetDictionaryByName("退还").Id;
-                result = new DailyReport().GetAll().Where(rpt => rpt.Date == DateTime.Parse(dt.ToString("yyyy-MM-dd"))
+                result = new Entity.DailyReport().GetAll().Where(rpt => rpt.Date == DateTime.Parse(dt.ToString("yyyy-MM-dd"))
                                                   && (rpt.Status == WorkReportStatusAudit || rpt.Status==WorkReportStatusReturn)).ToList();
                 if (result.Count == 0)
                     return false;
@@ -51,10 +51,10 @@ namespace CRM.WorkReport
             DateTime dtNow = DateTime.Now.AddDays(-3);
             if (dtNow.CompareTo(dt)<0)
             {
-                IList<DailyReport> list;
+                IList<Entity.DailyReport> list;
                 int WorkReportStatusAudit = (new DictionaryProxy()).GetDictionaryByName("已提交").Id;
                 int WorkReportStatusReturn = (new DictionaryProxy()).GetDictionaryByName("退还").Id;
-                list = new DailyReport().GetAll().Where(rpt => rpt.Date == DateTime.Parse(dt.ToString("yyyy-MM-dd"))
+                list = new Entity.DailyReport().GetAll().Where(rpt => rpt.Date == DateTime.Parse(dt.ToString("yyyy-MM-dd"))
                                            && (rpt.Status == WorkReportStatusAudit || rpt.Status==WorkReportStatusReturn)).ToList();
                 if (list.Count != 0)
                    result = false;

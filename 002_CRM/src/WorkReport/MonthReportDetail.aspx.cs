@@ -8,8 +8,8 @@ using System.Web.UI.HtmlControls;
 
 using AgileControl;
 using AgileBasic;
-using CRM.Proxy;
-using CRM.Entity;
+using Proxy;
+using Entity;
 
 namespace CRM.WorkReport
 {

@@ -5,8 +5,8 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
-using CRM.Proxy;
-using Common.Common;
+using Proxy;
+using Function = Common.Common.Function;
 using System.Configuration;
 namespace CRM.WorkReport
 {

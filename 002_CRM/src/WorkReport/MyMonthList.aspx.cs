@@ -3,8 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
-using CRM.Proxy;
-using Common.Common;
+using Proxy;
 using System.Configuration;
 using CRM.Pagenation;
 namespace CRM.WorkReport

@@ -133,7 +133,7 @@ namespace CRM.WorkReport
                     {
                         int rptId = task.GetEntity(intRptId).RptId;
                         //判断周报任务明细表是否有记录
-                        WeeklyReportDetail entityWeeklyReportDetail = new WeeklyReportDetail();
+                        Entity.WeeklyReportDetail entityWeeklyReportDetail = new Entity.WeeklyReportDetail();
                         try
                         {
                             obj = entityWeeklyReportDetail.GetAll().Where(dic =>dic.UserId == intUserId && dic.ReportId == rptId).Single();
@@ -144,7 +144,7 @@ namespace CRM.WorkReport
                         }
                         if (obj != null)
                         {
-                            WeeklyReportDetail entity = (WeeklyReportDetail)obj;
+                            Entity.WeeklyReportDetail entity = (Entity.WeeklyReportDetail)obj;
                             Response.Redirect("WeeklyReportDetail.aspx?Id=" + entity.Id + "&TaskId=" + intRptId);
                         }
                         else

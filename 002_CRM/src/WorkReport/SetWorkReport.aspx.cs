@@ -4,8 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
-using CRM.Proxy;
-using Common.Common;
+using Proxy;
 using Entity;
 
 namespace CRM.WorkReport

@@ -25,7 +25,7 @@ namespace CRM.WorkReport
         //Enable update button
         private void EnableUpdate()
         {
-            DailyReport dr = (DailyReport)(new DailyReport()).GetEntity(Request.QueryString["Id"]);
+            Entity.DailyReport dr = (Entity.DailyReport)(new Entity.DailyReport()).GetEntity(Request.QueryString["Id"]);
             if(((Dictionary)(new Dictionary()).GetEntity(dr.Status)).Name!="退还")
                 imgBtnUpdate.Visible = false;
         }

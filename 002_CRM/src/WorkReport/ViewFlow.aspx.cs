@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using AgileControl;
 using Proxy;
-using Common.Common;
 using Entity;
 
 namespace CRM.WorkReport

@@ -213,7 +213,7 @@ namespace CRM.WorkReport
 
                 if (intIdea == dicWeekReport.Id)
                 {
-                    WeeklyReportDetail weekBC = new WeeklyReportDetail();
+                    Entity.WeeklyReportDetail weekBC = new Entity.WeeklyReportDetail();
 
                     int intRptId = taskBC.GetEntity(intTaskId).RptId;
                     try
@@ -229,7 +229,7 @@ namespace CRM.WorkReport
 
                     if (obj != null)
                     {
-                        WeeklyReportDetail weekEntity = (WeeklyReportDetail)obj;
+                        Entity.WeeklyReportDetail weekEntity = (Entity.WeeklyReportDetail)obj;
                         Response.Redirect("WeeklyReportDetail.aspx?Id=" + weekEntity.Id + "&TaskId=" + intTaskId);
                     }
                     else

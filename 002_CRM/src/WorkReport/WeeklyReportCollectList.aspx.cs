@@ -8,7 +8,7 @@ namespace CRM.WorkReport
 {
     public partial class WeeklyReportCollectList : System.Web.UI.Page
     {
-        private CRM.Proxy.WeeklyReportDetailProxy Reportcollect = new Proxy.WeeklyReportDetailProxy();
+        private Proxy.WeeklyReportDetailProxy Reportcollect = new Proxy.WeeklyReportDetailProxy();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)

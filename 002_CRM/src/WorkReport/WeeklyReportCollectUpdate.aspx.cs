@@ -7,7 +7,7 @@ using System.Configuration;
 using Entity;
 using Proxy;
 using System.Data;
-using Common.Common;
+using Function = Common.Common.Function;
 
 namespace CRM.WorkReport
 {

@@ -1,7 +1,7 @@
 namespace CRM.WorkReport
 {
     using AgileControl;
-    using Common.Common;
+    using Function = Common.Common.Function;
     using Entity;
     using Proxy;
     using System;

@@ -60,7 +60,7 @@ namespace CRM.WorkReport
                 rptDetail.PrimaryWork = txtAreaPrimaryWork.Text;
                 rptDetail.NeedSupport = txtAreaNeedSupport.Text;
                 rptDetail.ReportId = Convert.ToInt32(hfRptId.Value);
-                CRM.Proxy.DictionaryProxy proxy = new Proxy.DictionaryProxy();
+                Proxy.DictionaryProxy proxy = new Proxy.DictionaryProxy();
 
                 Entity.Dictionary rd = proxy.Bussiness.GetDictionaryByName("已提交");
                 rptDetail.Status = rd.Id;
@@ -82,11 +82,11 @@ namespace CRM.WorkReport
                     rptDetail.Update();
                 }
 
-                Common.Common.PubFunc.RunScript(this, "alert('提交成功!');Redirect('MyTask.aspx');", 2);
+                PubFunc.RunScript(this, "alert('提交成功!');Redirect('MyTask.aspx');", 2);
             }
             catch
             {
-                Common.Common.PubFunc.RunScript(this, "alert('提交失败!');", 2);
+                PubFunc.RunScript(this, "alert('提交失败!');", 2);
             }
         }
 
