@@ -3,7 +3,7 @@
 top=$(cd "$(dirname "$0")/.." && pwd)
 cd "$top"
 data=${CRM_DATA:-$top/.data}
-[ -f "$data/nginx.pid" ] && nginx -p "$top/" -c scripts/nginx.conf -s stop 2>/dev/null
+[ -f "$top/.data/nginx.pid" ] && nginx -p "$top/" -c scripts/nginx.conf -s stop 2>/dev/null
 for p in fastcgi sqlserver; do
   [ -f "$data/$p.pid" ] && kill "$(cat "$data/$p.pid")" 2>/dev/null && rm -f "$data/$p.pid"
 done
