@@ -67,7 +67,7 @@ namespace CRM.CFG
                 dic.Id = Convert.ToInt32(gvDictionay.DataKeys[e.RowIndex].Value.ToString());
                 dic.Delete();
                 BindGridView();
-                PubFunc.RunScript(this, "alert('" + Resourse.Message.DeleteMsg + "');window.parent.document.frames[0].document.location = 'Left.aspx';", 1);
+                PubFunc.RunScript(this, "alert('" + Resourse.Message.DeleteMsg + "');window.parent.frames[0].document.location = 'Left.aspx';", 1);
             }
             catch
             {
@@ -96,13 +96,14 @@ namespace CRM.CFG
             try
             {
                 Entity.Dictionary dic = new Entity.Dictionary();
+                dic.Id = Convert.ToInt32(gvDictionay.DataKeys[e.RowIndex].Value);
                 dic.ParentId = Request.QueryString["id"] != null ? int.Parse(Request.QueryString["id"]) : 0;
                 dic.Name = txtName.Text;
                 dic.Description = txtDescription.Text;
                 dic.Update();
                 gvDictionay.EditIndex = -1;
                 BindGridView();
-                PubFunc.RunScript(this, "alert('" + Resourse.Message.UpdateMsg + "');window.parent.document.frames[0].document.location = 'Left.aspx';", 1);
+                PubFunc.RunScript(this, "alert('" + Resourse.Message.UpdateMsg + "');window.parent.frames[0].document.location = 'Left.aspx';", 1);
             }
             catch
             {
@@ -140,7 +141,7 @@ namespace CRM.CFG
                 BindGridView();
                 txtName.Text = "";
                 txtDescription.Text = "";
-                PubFunc.RunScript(this, "alert('" + Resourse.Message.SaveMsg + "');window.parent.document.frames[0].document.location = 'Left.aspx';", 1);
+                PubFunc.RunScript(this, "alert('" + Resourse.Message.SaveMsg + "');window.parent.frames[0].document.location = 'Left.aspx';", 1);
             }
             catch
             {

@@ -63,7 +63,7 @@ namespace CRM.CFG
                 tnTchild = new TreeNode();
                 tnTchild.Text = HttpUtility.HtmlEncode(Entity.Name);
                 tnTchild.Value = Entity.Id.ToString();
-                tnTchild.ToolTip = Entity.Description.ToString();
+                tnTchild.ToolTip = Entity.Description;
                 parentNode.ChildNodes.Add(tnTchild);
                 //递归添加子节点
                 RecursiveBinding(source, tnTchild);
