@@ -77,8 +77,9 @@ namespace CRM.WorkReport
             Flow flow = new Flow();
             Flow eFlow = (Flow)flow.GetEntity(id);
             eFlow.Id = id;
-            flow.IsActived=true;
-            flow.Update();            
+            eFlow.IsActived=true;
+            eFlow.Update();
+            BindGV();            
         }
         protected void lblStop_Click(object sender, EventArgs e)
         {
@@ -86,8 +87,9 @@ namespace CRM.WorkReport
             Flow flow = new Flow();
             Flow eFlow = (Flow)flow.GetEntity(id);
             eFlow.Id = id;
-            flow.IsActived=false;
-            flow.Update();
+            eFlow.IsActived=false;
+            eFlow.Update();
+            BindGV();
         }
         #endregion
         #region 添加流程

@@ -22,7 +22,7 @@ namespace CRM.WorkReport
             if (!IsPostBack)
             {
                 InitDrop();
-                Initial(string.Empty, "1");
+                Initial(string.Empty, Request.QueryString["Id"]);
                 TransferData();
                 BindGrid();
          
@@ -40,8 +40,8 @@ namespace CRM.WorkReport
 
         private void BindGrid()
         {
-            GridFlowStep.DataSource = new FlowStepProxy().Get(1);
-            this.ViewState["StepDt"]  = new FlowStepProxy().Get(1);
+            GridFlowStep.DataSource = new FlowStepProxy().Get(int.Parse(Request.QueryString["Id"]));
+            this.ViewState["StepDt"]  = new FlowStepProxy().Get(int.Parse(Request.QueryString["Id"]));
             GridFlowStep.DataBind();
         }
 
@@ -108,7 +108,8 @@ namespace CRM.WorkReport
             UpdateRow();
             BtnAddStep.Text = "添加节点";
             Clear();
-            BindGrid();
+            GridFlowStep.DataSource = this.ViewState["StepDt"];
+            GridFlowStep.DataBind();
             tr1.Visible = false;
         }
 

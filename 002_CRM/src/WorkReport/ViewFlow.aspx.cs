@@ -99,7 +99,7 @@ namespace CRM.WorkReport
             {
                 try
                 {
-                    Entity.Flow flowEntity = new Entity.Flow();
+                    Entity.Flow flowEntity = new Entity.Flow().GetEntity(Request.QueryString["id"]);
                     if (flowEntity.IsActived.GetValueOrDefault() && flowEntity.IsActived != null)
                     {
                         PubFunc.RunScript(this, "alert('该流程正在被使用不可删除！')");
@@ -120,7 +120,7 @@ namespace CRM.WorkReport
 
                     // Both the success and the failure path report through a client script, so the
                     // page itself is not redirected on the server.
-                    PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.DeleteMsg + "');Redirect('CarePlanList.aspx');");
+                    PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.DeleteMsg + "');Redirect('BaseInfo.aspx');");
                 }
                 catch
                 {
