@@ -29,7 +29,7 @@ namespace CRM.Report
         }
         private void AddPagenationClass()
         {
-            ScriptManager.RegisterStartupScript(this, GetType(), "a", "ShowNav()", true);
+            ScriptManager.RegisterStartupScript(this, GetType(), "a", "ShowNav();", true);
         }
         protected void Bind()
         {
@@ -123,7 +123,7 @@ namespace CRM.Report
             }
             catch
             {
-                ScriptManager.RegisterStartupScript(this, GetType(), "a", "alert('已经是第一张报表！');", true);
+                ScriptManager.RegisterStartupScript(this, GetType(), "back", "alert('已经是第一张报表！');", true);
             }
         }
 

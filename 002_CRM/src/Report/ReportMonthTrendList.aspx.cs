@@ -40,7 +40,7 @@ namespace CRM.Report
     {
       // Runs on every load, including partial postbacks, so the navigation script runs again after
       // each panel refresh.
-      ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav()", true);
+      ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav();", true);
     }
 
     protected void Bind()
@@ -95,7 +95,7 @@ namespace CRM.Report
       }
       catch
       {
-        ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "alert('已经是第一张报表！');", true);
+        ScriptManager.RegisterStartupScript(this, this.GetType(), "back", "alert('已经是第一张报表！');", true);
       }
     }
 

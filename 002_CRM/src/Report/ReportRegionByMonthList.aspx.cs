@@ -28,7 +28,7 @@ namespace CRM.Report
         //隐藏报表消息窗口
         private void AddPagenationClass()
         {
-            string cs = "ShowNav()";
+            string cs = "ShowNav();";
             System.Web.UI.ScriptManager.RegisterStartupScript(this, this.GetType(), "a", cs, true);
           }
 
@@ -95,7 +95,7 @@ namespace CRM.Report
             }
             catch
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "alert('已经是第一张报表！');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "back", "alert('已经是第一张报表！');", true);
             }
         }
 

@@ -62,7 +62,7 @@ namespace CRM.Report
 
         private void AddPagenationClass()
         {
-            ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav()", true);
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav();", true);
         }
 
         protected void Bind()
@@ -142,7 +142,7 @@ namespace CRM.Report
             }
             catch
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "alert('已经是第一张报表！');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "back", "alert('已经是第一张报表！');", true);
             }
         }
     }

@@ -51,7 +51,7 @@ namespace CRM.Report
 
         private void AddPagenationClass()
         {
-            ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav()", true);
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav();", true);
         }
         /// <summary>
         /// 激活控件
@@ -251,7 +251,7 @@ namespace CRM.Report
             }
             catch
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "alert('已经是第一张报表！');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "back", "alert('已经是第一张报表！');", true);
             }
         }
 

@@ -37,7 +37,7 @@ namespace CRM.Report
 
         private void AddPagenationClass()
         {
-            ScriptManager.RegisterStartupScript(this, base.GetType(), "a", "ShowNav()", true);
+            ScriptManager.RegisterStartupScript(this, base.GetType(), "a", "ShowNav();", true);
         }
 
         protected void btnSearch_Click(object sender, EventArgs e)
@@ -63,7 +63,7 @@ namespace CRM.Report
             }
             catch
             {
-                ScriptManager.RegisterStartupScript(this, base.GetType(), "a", "alert('已经是第一张报表！');", true);
+                ScriptManager.RegisterStartupScript(this, base.GetType(), "back", "alert('已经是第一张报表！');", true);
             }
         }
 

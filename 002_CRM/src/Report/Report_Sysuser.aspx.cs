@@ -40,7 +40,7 @@ namespace CRM.Report
 
         private void AddPagenationClass()
         {
-            ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav()", true);
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav();", true);
         }
 
        
@@ -97,7 +97,7 @@ namespace CRM.Report
             }
             catch
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "alert('已经是第一张报表！');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "back", "alert('已经是第一张报表！');", true);
             }
         }
         protected void imgBtnToPDF_Click(object sender, System.Web.UI.ImageClickEventArgs e)

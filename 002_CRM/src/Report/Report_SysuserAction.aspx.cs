@@ -48,7 +48,7 @@ namespace CRM.Report
         private void AddPagenationClass()//类型为报表
         {
 
-            ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav()", true);
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "ShowNav();", true);
 
         }
         //报表钻取
@@ -93,7 +93,7 @@ namespace CRM.Report
             }
             catch
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "a", "alert('已经是第一张报表！');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "back", "alert('已经是第一张报表！');", true);
             }
         }
 

@@ -26,7 +26,7 @@ namespace CRM.Report
         /// </summary>
         private void AddPagenationClass()
         {
-            ScriptManager.RegisterStartupScript(this, GetType(), "a", "ShowNav()", true);
+            ScriptManager.RegisterStartupScript(this, GetType(), "a", "ShowNav();", true);
         }
         public void BindYearSale()
         {
@@ -67,7 +67,7 @@ namespace CRM.Report
             }
             catch
             {
-                ScriptManager.RegisterStartupScript(this, GetType(), "a", "alert('已经是第一张报表！');", true);
+                ScriptManager.RegisterStartupScript(this, GetType(), "back", "alert('已经是第一张报表！');", true);
                 return;
             }
         }
