@@ -95,16 +95,16 @@ namespace CRM.Uploader
                 if (SingalUploadFile.Length > 0)
                 {
                     //拷贝文件到最终目录，并且重新命名，返回生成的随机文件名
-                    System.IO.FileInfo fileTemp = new System.IO.FileInfo(Server.MapPath(@"~\\UploadFiles\\temp\\" + SingalUploadFile));
-                    if (!IsInsideFolder(fileTemp.FullName, Server.MapPath(@"~\\UploadFiles\\temp")))
+                    System.IO.FileInfo fileTemp = new System.IO.FileInfo(Server.MapPath(@"~/UploadFiles/temp/" + SingalUploadFile));
+                    if (!IsInsideFolder(fileTemp.FullName, Server.MapPath(@"~/UploadFiles/temp")))
                     {
                         return string.Empty;
                     }
                     string extTemp = SingalUploadFile.Remove(0, SingalUploadFile.LastIndexOf("."));//取得文件后缀
                     string filenameGUID = System.Guid.NewGuid().ToString();
 
-                    string storeFile = Server.MapPath(@"~\\UploadFiles\\final\\" + filenameGUID + extTemp);
-                    if (!IsInsideFolder(storeFile, Server.MapPath(@"~\\UploadFiles\\final")))
+                    string storeFile = Server.MapPath(@"~/UploadFiles/final/" + filenameGUID + extTemp);
+                    if (!IsInsideFolder(storeFile, Server.MapPath(@"~/UploadFiles/final")))
                     {
                         return string.Empty;
                     }

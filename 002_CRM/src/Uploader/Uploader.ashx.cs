@@ -21,7 +21,7 @@ namespace Uploader
         {
             HttpPostedFile file = context.Request.Files[0];
             string fileName = System.IO.Path.GetFileName(context.Request.Files[0].FileName);
-            file.SaveAs(FileFolder + "\\" + fileName);
+            file.SaveAs(FileFolder + "/" + fileName);
         }
 
         public bool IsReusable

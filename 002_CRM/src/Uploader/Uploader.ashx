@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Uploader.ashx.cs" Class="Uploader.Uploader" %>
