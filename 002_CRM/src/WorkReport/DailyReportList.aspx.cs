@@ -60,7 +60,7 @@ namespace CRM.WorkReport
             }
             else
             {
-                Response.Redirect("ViewDailyReport.aspx?Id=" + reportId);
+                Response.Redirect("ViewDailyReport1.aspx?Id=" + reportId);
             }
         }
     }
