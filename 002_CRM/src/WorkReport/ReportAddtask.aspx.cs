@@ -46,13 +46,13 @@ namespace CRM.WorkReport
             if (this.ViewState["Reptype"].ToString()=="1")
             {
                 weekly = dictionary.Bussiness.GetDictionaryByName("周报表");
-                this.txtRptId.Text = weekly.Id.ToString();
+                this.txtRptType.Text = weekly.Id.ToString();
                 this.txtWeekNum.Text = DatePart(Convert.ToDateTime(this.ViewState["endtime"].ToString())).ToString();
             }            
             else if (this.ViewState["Reptype"].ToString() == "2")
             {
                 monthly = dictionary.Bussiness.GetDictionaryByName("月报表");
-                this.txtRptId.Text = monthly.Id.ToString();
+                this.txtRptType.Text = monthly.Id.ToString();
                 this.txtWeekNum.Text = Convert.ToDateTime(this.ViewState["endtime"].ToString()).ToString("MM");
             }
             this.txtUserId.Text = this.ViewState["UserId"].ToString();

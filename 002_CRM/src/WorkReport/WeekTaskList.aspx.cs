@@ -262,12 +262,12 @@ namespace CRM.WorkReport
                     if (obj != null)
                     {
                         MonthlyReportDetail monthEntity = (MonthlyReportDetail)obj;
-                        Response.Redirect("MonthReportDetail.aspx.aspx?Id=" + monthEntity.Id + "&TaskId=" + intTaskId);
+                        Response.Redirect("MonthReportDetail.aspx?Id=" + monthEntity.Id + "&TaskId=" + intTaskId);
                     }
                     else
                     {
 
-                        Response.Redirect("MonthReportDetail.aspx.aspx?TaskId=" + intTaskId + "&UserId=" + intUserId);
+                        Response.Redirect("MonthReportDetail.aspx?TaskId=" + intTaskId + "&UserId=" + intUserId);
                     }
                 }
               
