@@ -273,6 +273,11 @@ public abstract class PubFunc
             div.InnerHtml += "</script>";
             ctrl.Controls.Add(div);
         }
+        else if (ScriptManager.GetCurrent(ctrl.Page) == null)
+        {
+            // Mono's ScriptManager drops the script when the page has no ScriptManager.
+            ctrl.Page.ClientScript.RegisterClientScriptBlock(ctrl.GetType(), "jsBlock", code, true);
+        }
         else
         {
             ScriptManager.RegisterClientScriptBlock(ctrl, ctrl.GetType(), "jsBlock", code, true);
