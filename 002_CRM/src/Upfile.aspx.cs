@@ -100,7 +100,7 @@ namespace CRM
         protected void Grid_File_RowUpdating(object sender, GridViewUpdateEventArgs e)
         {
             Label lab_Path = (Label)Grid_File.Rows[e.RowIndex].FindControl("Lab_Path");
-            string FileNameGUID = lab_Path.Text.Substring(lab_Path.Text.LastIndexOf("\\") + 1);
+            string FileNameGUID = lab_Path.Text.Substring(lab_Path.Text.LastIndexOf("/") + 1);
             string fileName = Grid_File.Rows[e.RowIndex].Cells[0].Text;
             string path = Server.MapPath("UploadFiles/final/Attachment/" + FileNameGUID);
             if (System.IO.File.Exists(path))

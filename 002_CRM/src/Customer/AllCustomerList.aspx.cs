@@ -287,7 +287,7 @@ namespace CRM.Customer
 
             string userId = ViewState["UserId"].ToString();
 
-            BindGridView(1, strReputation, strBelongTo, strLoyalty, strEnterpriseNature, strProvince,
+            BindGridView(5, strReputation, strBelongTo, strLoyalty, strEnterpriseNature, strProvince,
             strCity, strRegion, strSource, strRegisteredCapital, strParentType, strChildType, strParentIndustry,
             strChildIndustry, "", "", strKeyName, strKeyContent, userId, "", "", "");
         }
