@@ -10,8 +10,8 @@
     <script type="text/javascript" src="/js/Common.js"></script>
     <script type="text/javascript">
         // Opened as the product picker (?pick=1): hands the chosen product back to the opener.
-        function pickProduction(id) {
-            if (window.opener && window.opener.setProduction) window.opener.setProduction(id);
+        function pickProduction(id, name) {
+            if (window.opener && window.opener.setProduction) window.opener.setProduction(id, name);
             window.close();
             return false;
         }
@@ -39,7 +39,7 @@
                         <asp:TemplateField HeaderText="产品名称">
                             <ItemTemplate>
                                 <asp:HyperLink ID="lnkView" runat="server" Text='<%# Eval("Name") %>' NavigateUrl='<%# "ViewProduction.aspx?id=" + Eval("Id") + (Request.QueryString["type"] != null ? "&type=" + Server.UrlEncode(Request.QueryString["type"]) : "") %>' />
-                                <asp:HyperLink ID="lnkPick" runat="server" Text="选择" NavigateUrl="#" Visible='<%# Request.QueryString["pick"] != null %>' onclick='<%# "return pickProduction(" + Eval("Id") + ");" %>' />
+                                <asp:HyperLink ID="lnkPick" runat="server" Text="选择" NavigateUrl="#" Visible='<%# Request.QueryString["pick"] != null %>' data-name='<%# Eval("Name") %>' onclick='<%# "return pickProduction(" + Eval("Id") + ", this.getAttribute(\"data-name\"));" %>' />
                             </ItemTemplate>
                         </asp:TemplateField>
                         <asp:BoundField DataField="Code" HeaderText="产品编号" />
