@@ -156,7 +156,6 @@ namespace CRM.Order
                 {
                     hfCustomerId.Value = ViewState["CustomerId"].ToString();
                 }
-                else
                 {
                     if ((proxyOrder).InsertOrder(1, txtCode.Text) == true)
                     {
