@@ -38,7 +38,8 @@ BEGIN
 END$$
 
 -- Only a chance without orders may be deleted: the number of orders naming it ("0" = deletable).
-CREATE PROCEDURE `P_CanDeleteBussinessChance`(IN `BussinessChance` VARCHAR(20))
+-- OrderDA.CanDeleteOrder calls it with @OrderListId alone: no chance given, so "0".
+CREATE PROCEDURE `P_CanDeleteBussinessChance`(IN `BussinessChance` VARCHAR(20), IN `OrderListId` VARCHAR(20))
 BEGIN
   SELECT COUNT(*) AS `Orders` FROM `OrderList` o
   WHERE o.`ChanceId` = `BussinessChance` AND IFNULL(o.`IsDeleted`, 0) = 0;
