@@ -46,10 +46,14 @@ namespace Tests.Infrastructure
         /// <summary>A browser logged in as the given user (the seed's administrator by default).</summary>
         public static Site LoggedIn(string user = "admin", string password = "admin")
         {
-            var site = new Site();
-            var page = site.Post(site.Get("Login.aspx"), null, new Dictionary<string, string> { { "txtUserName", user }, { "txtPwd", password } }, "imgBtnLogin");
-            if (!page.Has("index.html")) throw new InvalidOperationException("login failed: " + page);
-            return site;
+            // The Mono host now and then answers a login post with the bare form: one more try then.
+            for (int attempt = 1; ; attempt++)
+            {
+                var site = new Site();
+                var page = site.Post(site.Get("Login.aspx"), null, new Dictionary<string, string> { { "txtUserName", user }, { "txtPwd", password } }, "imgBtnLogin");
+                if (page.Has("index.html")) return site;
+                if (attempt == 2) throw new InvalidOperationException("login failed: " + page);
+            }
         }
 
         public Page Get(string url) => Send(new Uri(Root, url), "GET", null, null);
@@ -129,11 +133,14 @@ namespace Tests.Infrastructure
             return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
         }
 
+        // A tag whose quoted attribute values may hold '>'.
+        const string Tag = "(?:[^>\"']|\"[^\"]*\"|'[^']*')*";
+
         /// <summary>The fields a browser sends for the first form of the page (no buttons).</summary>
         public static Dictionary<string, string> FormFields(string html)
         {
             var f = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(html, "<input[^>]*>", RegexOptions.IgnoreCase))
+            foreach (Match m in Regex.Matches(html, "<input" + Tag + ">", RegexOptions.IgnoreCase))
             {
                 var name = Attr(m.Value, "name");
                 if (name == null) continue;
@@ -146,12 +153,12 @@ namespace Tests.Infrastructure
                 }
                 f[name] = Attr(m.Value, "value") ?? "";
             }
-            foreach (Match m in Regex.Matches(html, "<textarea([^>]*)>(.*?)</textarea>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
+            foreach (Match m in Regex.Matches(html, "<textarea(" + Tag + ")>(.*?)</textarea>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
             {
                 var name = Attr(m.Groups[1].Value, "name");
                 if (name != null) f[name] = HttpUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
             }
-            foreach (Match m in Regex.Matches(html, "<select([^>]*)>(.*?)</select>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
+            foreach (Match m in Regex.Matches(html, "<select(" + Tag + ")>(.*?)</select>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
             {
                 var name = Attr(m.Groups[1].Value, "name");
                 if (name == null) continue;
