@@ -57,7 +57,7 @@
                     </tr>
                     <tr>
                         <td>行动目标：</td>
-                        <td colspan="3"><Agile:AgileTextArea ID="txtAreaTarget" runat="server" ClassName="ActionPlan" PropertyName="Target" ValueType="String" /></td>
+                        <td colspan="3"><Agile:AgileTextArea MaxLength="1000" ID="txtAreaTarget" runat="server" ClassName="ActionPlan" PropertyName="Target" ValueType="String" /></td>
                     </tr>
                 </table>
             </ContentTemplate>

@@ -66,7 +66,7 @@
             </tr>
             <tr>
                 <td>行动概要：</td>
-                <td colspan="3"><Agile:AgileTextArea ID="txtAreaSummary" runat="server" ClassName="ActionRecord" PropertyName="Summary" ValueType="String" /></td>
+                <td colspan="3"><Agile:AgileTextArea MaxLength="1000" ID="txtAreaSummary" runat="server" ClassName="ActionRecord" PropertyName="Summary" ValueType="String" /></td>
             </tr>
         </table>
     </form>

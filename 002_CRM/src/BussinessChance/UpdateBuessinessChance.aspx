@@ -70,11 +70,11 @@
             </tr>
             <tr>
                 <td>概要：</td>
-                <td colspan="3"><Agile:AgileTextArea ID="txtAreaSummary" runat="server" ClassName="BussinessChance" PropertyName="Summary" ValueType="String" /></td>
+                <td colspan="3"><Agile:AgileTextArea MaxLength="1000" ID="txtAreaSummary" runat="server" ClassName="BussinessChance" PropertyName="Summary" ValueType="String" /></td>
             </tr>
             <tr>
                 <td>分析：</td>
-                <td colspan="3"><Agile:AgileTextArea ID="txtAreaAnalysis" runat="server" ClassName="BussinessChance" PropertyName="Analysis" ValueType="String" /></td>
+                <td colspan="3"><Agile:AgileTextArea MaxLength="1000" ID="txtAreaAnalysis" runat="server" ClassName="BussinessChance" PropertyName="Analysis" ValueType="String" /></td>
             </tr>
         </table>
     </form>

@@ -54,7 +54,7 @@
                     </tr>
                     <tr>
                         <td>内容：</td>
-                        <td colspan="3"><Agile:AgileTextArea ID="txtAreaSummary" runat="server" ClassName="Inquery" PropertyName="Summary" ValueType="String" /></td>
+                        <td colspan="3"><Agile:AgileTextArea MaxLength="1000" ID="txtAreaSummary" runat="server" ClassName="Inquery" PropertyName="Summary" ValueType="String" /></td>
                     </tr>
                 </table>
             </ContentTemplate>
