@@ -8,18 +8,6 @@
     <link href="../css/Style.css" rel="stylesheet" type="text/css" />
     <script type="text/javascript" src="/lib/jquery.min.js"></script>
     <script type="text/javascript" src="/js/Common.js"></script>
-    <script type="text/javascript">
-        // Opened as a picker (?pick=idField,nameField,...): hands the chance to the opener.
-        function pickChance(id, name) {
-            var m = /[?&]pick=([^&]*)/.exec(location.search);
-            var ids = decodeURIComponent(m[1]).split(','), d = window.opener.document, e;
-            for (var i = 0; i < ids.length; i++) {
-                if ((e = d.getElementById(ids[i]))) e.value = i == 0 ? id : name;
-            }
-            window.close();
-            return false;
-        }
-    </script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -52,7 +40,7 @@
                         <asp:TemplateField HeaderText="商机编号">
                             <ItemTemplate>
                                 <asp:HyperLink ID="lnkView" runat="server" Text='<%# Server.HtmlEncode(Convert.ToString(Eval("Code"))) %>' NavigateUrl='<%# "ViewBussinessChance.aspx?id=" + Eval("Id") + (Request.QueryString["cstId"] != null ? "&cstId=" + Server.UrlEncode(Request.QueryString["cstId"]) : "") + (Request.QueryString["type"] != null ? "&type=" + Server.UrlEncode(Request.QueryString["type"]) : "") %>' />
-                                <asp:HyperLink ID="lnkPick" runat="server" Text="选择" NavigateUrl="#" Visible='<%# Request.QueryString["pick"] != null %>' data-name='<%# Eval("Name") %>' onclick='<%# "return pickChance(" + Eval("Id") + ", this.getAttribute(\"data-name\"));" %>' />
+                                <asp:HyperLink ID="lnkPick" runat="server" Text="选择" NavigateUrl="#" Visible='<%# Request.QueryString["pick"] != null %>' data-name='<%# Eval("Name") %>' onclick='<%# "return pickBack(" + Eval("Id") + ", this.getAttribute(\"data-name\"));" %>' />
                             </ItemTemplate>
                         </asp:TemplateField>
                         <asp:BoundField DataField="Name" HeaderText="商机名称" />

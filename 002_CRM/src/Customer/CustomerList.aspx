@@ -8,22 +8,6 @@
     <link href="/css/Style.css" rel="stylesheet" type="text/css" />
     <script type="text/javascript" src="/lib/jquery.min.js"></script>
     <script type="text/javascript" src="/js/Common.js"></script>
-    <script type="text/javascript">
-        // Opened as a picker (?pick=idField,nameField,...): hands the customer to the opener.
-        function pickCustomer(id, name) {
-            var m = /[?&]pick=([^&]*)/.exec(location.search);
-            if (!m || !window.opener) return true;
-            var ids = decodeURIComponent(m[1]).split(','), d = window.opener.document, e;
-            for (var i = 0; i < ids.length; i++) {
-                if ((e = d.getElementById(ids[i]))) {
-                    var v = i == 0 ? id : name;
-                    if (e.tagName == 'INPUT' || e.tagName == 'TEXTAREA') e.value = v; else e.innerHTML = v;
-                }
-            }
-            window.close();
-            return false;
-        }
-    </script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -67,7 +51,7 @@
             <Columns>
                 <asp:BoundField DataField="Code" HeaderText="客户编号" />
                 <asp:TemplateField HeaderText="客户名称">
-                    <ItemTemplate><a href='ViewCustomer.aspx?id=<%# Eval("Id") %>' target="_blank" onclick='return pickCustomer(<%# Eval("Id") %>, this.textContent || this.innerText)' ><%# HttpUtility.HtmlEncode(Eval("Name")) %></a></ItemTemplate>
+                    <ItemTemplate><a href='ViewCustomer.aspx?id=<%# Eval("Id") %>' target="_blank" onclick='return pickBack(<%# Eval("Id") %>, this.textContent || this.innerText)' ><%# HttpUtility.HtmlEncode(Eval("Name")) %></a></ItemTemplate>
                 </asp:TemplateField>
                 <asp:BoundField DataField="ParentTypeName" HeaderText="客户类型" />
                 <asp:BoundField DataField="Telephone" HeaderText="电话" />

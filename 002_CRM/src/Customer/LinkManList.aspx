@@ -46,7 +46,7 @@
     <asp:GridView ID="gvLinkMan" runat="server" AutoGenerateColumns="false" PageSize="10">
         <Columns>
             <asp:TemplateField HeaderText="姓名">
-                <ItemTemplate><asp:HyperLink ID="hlName" runat="server" NavigateUrl='<%# "ViewLinkMan.aspx?id=" + Eval("Id") + Request.Url.Query.Replace("?", "&") %>' Text='<%# HttpUtility.HtmlEncode(Eval("Name")) %>' /></ItemTemplate>
+                <ItemTemplate><asp:HyperLink ID="hlName" runat="server" NavigateUrl='<%# "ViewLinkMan.aspx?id=" + Eval("Id") + Request.Url.Query.Replace("?", "&") %>' Text='<%# HttpUtility.HtmlEncode(Eval("Name")) %>' onclick='<%# "return pickBack(" + Eval("Id") + ", this.textContent || this.innerText);" %>' /></ItemTemplate>
             </asp:TemplateField>
             <asp:BoundField DataField="GenderName" HeaderText="性别" />
             <asp:BoundField DataField="CustomerName" HeaderText="客户" />
