@@ -87,7 +87,7 @@ namespace Tests
                 var chance = Db.Scalar("select Id from BussinessChance where Code='T-ACT-R-BC'").ToString();
                 var site = Site.LoggedIn();
                 var picker = site.Get("BussinessChance/BuessinessChanceList.aspx?pick=hfChanceId,hfChanceName,txtChanceId&cstId=" + customer);
-                Assert.Contains("return pickChance(" + chance + ",", picker.Html);
+                Assert.Contains("return pickBack(" + chance + ",", picker.Html);
 
                 var add = site.Get("ActionRecord/AddActionRecord.aspx?cstId=" + customer);
                 var values = new Dictionary<string, string> { { "txtName", "测试记录甲" }, { "hfChanceId", chance }, { "hfContactWith", contact.ToString() },

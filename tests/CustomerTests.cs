@@ -107,7 +107,7 @@ namespace Tests
                 var site = Site.LoggedIn();
                 var picker = site.Get("Customer/SelectUser.aspx");
                 picker = site.Post(picker, null, V("txtName", "t-cus-add"), "btnSearch");
-                Assert.Contains("pickUser(" + user + ",", picker.Html);
+                Assert.Contains("pickBack(" + user + ",", picker.Html);
 
                 var add = site.Get("Customer/AddCustomer.aspx");
                 var values = V("txtCode", "T-CUS-A1", "txtName", "新增客户甲", "hfSalesMan", user.ToString(), "ddlReputation", "133", "txtAreaDescription", "描述");
