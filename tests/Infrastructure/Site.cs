@@ -46,14 +46,10 @@ namespace Tests.Infrastructure
         /// <summary>A browser logged in as the given user (the seed's administrator by default).</summary>
         public static Site LoggedIn(string user = "admin", string password = "admin")
         {
-            // The Mono host now and then answers a login post with the bare form: one more try then.
-            for (int attempt = 1; ; attempt++)
-            {
-                var site = new Site();
-                var page = site.Post(site.Get("Login.aspx"), null, new Dictionary<string, string> { { "txtUserName", user }, { "txtPwd", password } }, "imgBtnLogin");
-                if (page.Has("index.html")) return site;
-                if (attempt == 2) throw new InvalidOperationException("login failed: " + page);
-            }
+            var site = new Site();
+            var page = site.Post(site.Get("Login.aspx"), null, new Dictionary<string, string> { { "txtUserName", user }, { "txtPwd", password } }, "imgBtnLogin");
+            if (!page.Has("index.html")) throw new InvalidOperationException("login failed: " + page);
+            return site;
         }
 
         public Page Get(string url) => Send(new Uri(Root, url), "GET", null, null);
@@ -121,8 +117,14 @@ namespace Tests.Infrastructure
                         method = "GET"; body = null;
                         continue;
                     }
-                    using (var r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8))
-                        return new Page { Url = url, Html = r.ReadToEnd(), Status = status };
+                    string html;
+                    using (var r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8)) html = r.ReadToEnd();
+                    // The Mono host now and then raises, in the request after one that ended its
+                    // response (Response.End, Redirect), that request's thread abort again; a page
+                    // read is asked for once more then.
+                    if (status == 500 && method == "GET" && hop < 10 && html.Contains("Unable to reset abort because no abort was requested"))
+                        continue;
+                    return new Page { Url = url, Html = html, Status = status };
                 }
             }
         }
