@@ -92,6 +92,7 @@ namespace Tests.Infrastructure
 
         Page Send(Uri url, string method, string contentType, string body)
         {
+            bool retried = false;
             for (int hop = 0; ; hop++)
             {
                 var req = (HttpWebRequest)WebRequest.Create(url);
@@ -119,11 +120,14 @@ namespace Tests.Infrastructure
                     }
                     string html;
                     using (var r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8)) html = r.ReadToEnd();
-                    // The Mono host now and then raises, in the request after one that ended its
-                    // response (Response.End, Redirect), that request's thread abort again; a page
-                    // read is asked for once more then.
-                    if (status == 500 && method == "GET" && hop < 10 && html.Contains("Unable to reset abort because no abort was requested"))
+                    // The Mono host now and then raises, in a request after one that ended its
+                    // response (Response.End, Redirect), that request's thread abort again, as soon
+                    // as the page starts: the request is sent once more then.
+                    if (status == 500 && !retried && html.Contains("Unable to reset abort because no abort was requested"))
+                    {
+                        retried = true;
                         continue;
+                    }
                     return new Page { Url = url, Html = html, Status = status };
                 }
             }
