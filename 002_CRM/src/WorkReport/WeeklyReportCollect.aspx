@@ -20,8 +20,8 @@
 <body>
     <form id="form1" runat="server">
         <div>
-            <asp:ImageButton ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ToolTip="保存" OnClick="imgBtnSave_Click" />
-            <asp:ImageButton ID="imgBtnUpdate" runat="server" ImageUrl="~/images/submit.gif" AlternateText="提交" ToolTip="提交" OnClick="imgBtnUpdate_Click" />
+            <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ToolTip="保存" OnClick="imgBtnSave_Click" />
+            <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnUpdate" runat="server" ImageUrl="~/images/submit.gif" AlternateText="提交" ToolTip="提交" OnClick="imgBtnUpdate_Click" />
             <asp:ImageButton ID="imgBtnBack" runat="server" ImageUrl="~/images/back.gif" AlternateText="返回" ToolTip="返回" OnClick="imgBtnBack_Click" CausesValidation="false" />
         </div>
         <%-- Values of a task added for an employee; bound to the report's own properties ahead of
@@ -61,8 +61,8 @@
                             技术学习：<%# Eval("TechStudy") %><br />业务学习：<%# Eval("BizStudy") %><br />客户开发：<%# Eval("CstDev") %><br />
                             主要工作：<%# Eval("PrimaryWork") %><br />需要支持：<%# Eval("NeedSupport") %><br />状态：<%# Eval("StatusName") %></asp:PlaceHolder></td>
                         <td><asp:TextBox ID="txtSuggestion" runat="server" TextMode="MultiLine" Text='<%# Eval("Suggestion") %>' Visible='<%# Show(Eval("Id").ToString()) %>'></asp:TextBox> <%# ShowBackFormart(Eval("Status").ToString()) %></td>
-                        <td><asp:ImageButton ID="Btn_Add" runat="server" ImageUrl='<%# ChanageImage(Eval("ReportId").ToString()) %>' AlternateText='<%# Showtitle(Eval("ReportId").ToString()) %>' ToolTip='<%# Showtitle(Eval("ReportId").ToString()) %>' CssClass='<%# ChangeCssClass(Eval("ReportId").ToString()) %>' OnClick="Btn_Add_Click" />
-                            <asp:ImageButton ID="Btn_Back" runat="server" ImageUrl='<%# ChanageImage(Eval("ReportId").ToString()) %>' AlternateText='<%# Showtitle(Eval("ReportId").ToString()) %>' ToolTip='<%# Showtitle(Eval("ReportId").ToString()) %>' CssClass='<%# ChangeCssClass(Eval("ReportId").ToString()) %>' CausesValidation="false"
+                        <td><asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="Btn_Add" runat="server" ImageUrl='<%# ChanageImage(Eval("ReportId").ToString()) %>' AlternateText='<%# Showtitle(Eval("ReportId").ToString()) %>' ToolTip='<%# Showtitle(Eval("ReportId").ToString()) %>' CssClass='<%# ChangeCssClass(Eval("ReportId").ToString()) %>' OnClick="Btn_Add_Click" />
+                            <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="Btn_Back" runat="server" ImageUrl='<%# ChanageImage(Eval("ReportId").ToString()) %>' AlternateText='<%# Showtitle(Eval("ReportId").ToString()) %>' ToolTip='<%# Showtitle(Eval("ReportId").ToString()) %>' CssClass='<%# ChangeCssClass(Eval("ReportId").ToString()) %>' CausesValidation="false"
                                 OnClientClick='<%# String.Format("return openBack(this, \"WeeklyReportBack.aspx?id={0}&RptId={1}&startime={2:yyyy-MM-dd}&endtime={3:yyyy-MM-dd}\");", Eval("UserId"), Eval("RptId"), Eval("StartDate"), Eval("EndDate")) %>' OnClick="Btn_Back_Click" /></td>
                     </tr>
                 </ItemTemplate>
