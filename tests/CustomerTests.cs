@@ -238,27 +238,6 @@ namespace Tests
             }
         }
 
-        // The page's form sent as multipart/form-data with one file, in the browser's session.
-        static Page Upload(Site site, Page page, string button, string field, string fileName, string content)
-        {
-            var boundary = "----" + Guid.NewGuid().ToString("N");
-            var body = new StringBuilder();
-            var fields = Site.FormFields(page.Html);
-            fields[button] = "上传";
-            foreach (var kv in fields)
-                body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
-            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + fileName + "\"\r\nContent-Type: text/plain\r\n\r\n" + content + "\r\n--" + boundary + "--\r\n");
-            var req = (HttpWebRequest)WebRequest.Create(page.Url);
-            req.Method = "POST";
-            req.CookieContainer = (CookieContainer)typeof(Site).GetField("cookies", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(site);
-            req.ContentType = "multipart/form-data; boundary=" + boundary;
-            var bytes = Encoding.UTF8.GetBytes(body.ToString());
-            using (var s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
-            using (var resp = (HttpWebResponse)req.GetResponse())
-            using (var r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8))
-                return new Page { Url = page.Url, Html = r.ReadToEnd(), Status = (int)resp.StatusCode };
-        }
-
         [Fact]
         public void AttachmentIsUploadedListedDownloadedAndDeleted()
         {
@@ -268,7 +247,7 @@ namespace Tests
                 var site = Site.LoggedIn();
                 var page = site.Get("Upfile.aspx?cstId=" + id);
                 Assert.Contains("客户T-CUS-U", page.Html);
-                page = Upload(site, page, "Btn_Up", "File_Up", "合同.txt", "合同内容");
+                page = site.PostFile(page, "Btn_Up", "File_Up", "合同.txt", "合同内容");
                 Assert.Contains("附件添加成功", page.Alerts);
                 Assert.Contains("合同.txt", page.Html);
                 var path = (string)Db.Scalar("select Path from Attachment where CustomerId=@p0", id);

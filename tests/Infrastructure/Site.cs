@@ -80,17 +80,30 @@ namespace Tests.Infrastructure
             var action = Regex.Match(page.Html, "<form[^>]*action=\"([^\"]*)\"");
             var target = action.Success ? new Uri(page.Url, HttpUtility.HtmlDecode(action.Groups[1].Value)) : page.Url;
             var body = string.Join("&", fields.Select(kv => HttpUtility.UrlEncode(kv.Key) + "=" + HttpUtility.UrlEncode(kv.Value ?? "")));
-            return Send(target, "POST", "application/x-www-form-urlencoded", body);
+            return Send(target, "POST", "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(body));
+        }
+
+        /// <summary>Posts the page's form as multipart/form-data with one file in the file field, pressing button.</summary>
+        public Page PostFile(Page page, string button, string field, string fileName, string content)
+        {
+            var boundary = "----" + Guid.NewGuid().ToString("N");
+            var body = new StringBuilder();
+            var fields = FormFields(page.Html);
+            fields[button] = "";
+            foreach (var kv in fields)
+                body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
+            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + fileName + "\"\r\nContent-Type: text/plain\r\n\r\n" + content + "\r\n--" + boundary + "--\r\n");
+            return Send(page.Url, "POST", "multipart/form-data; boundary=" + boundary, Encoding.UTF8.GetBytes(body.ToString()));
         }
 
         /// <summary>Calls a page method ([WebMethod]) as the page's script does; returns the "d" value as JSON text.</summary>
         public string PageMethod(string url, string method, string json = "{}")
         {
-            var page = Send(new Uri(Root, url + "/" + method), "POST", "application/json; charset=utf-8", json);
+            var page = Send(new Uri(Root, url + "/" + method), "POST", "application/json; charset=utf-8", Encoding.UTF8.GetBytes(json));
             return page.Html;
         }
 
-        Page Send(Uri url, string method, string contentType, string body)
+        Page Send(Uri url, string method, string contentType, byte[] body)
         {
             bool retried = false;
             for (int hop = 0; ; hop++)
@@ -103,8 +116,7 @@ namespace Tests.Infrastructure
                 if (body != null)
                 {
                     req.ContentType = contentType;
-                    var bytes = Encoding.UTF8.GetBytes(body);
-                    using (var s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
+                    using (var s = req.GetRequestStream()) s.Write(body, 0, body.Length);
                 }
                 HttpWebResponse resp;
                 try { resp = (HttpWebResponse)req.GetResponse(); }
