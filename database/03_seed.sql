@@ -281,7 +281,7 @@ INSERT INTO `Relationship_Role_Power` (`Id`, `PowerId`, `RoleId`, `IsDeleted`) V
 (47, 206, 1, 0),
 (48, 207, 1, 0);
 
--- Work reports: one flow per report type (Flow 1 is the one UpdateFlow opens), two steps each,
+-- Work reports: one flow per report type (Flow 1 for the daily report), two steps each,
 -- the current flow of each type, and the roles that collect reports.
 INSERT INTO `Flow` (`Id`, `FlowName`, `StepNum`, `IsActived`, `CreatedDate`, `ForRptType`) VALUES
 (1, '日报审批流程', 2, 1, '2024-01-01 00:00:00', 430),
