@@ -2,6 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head runat="server">
+    <meta charset="utf-8" />
     <title>客户关系管理系统</title>
     <link id="easyuiTheme" runat="server" href="css/Style.css" rel="stylesheet" type="text/css" />
     <link id="common" runat="server" href="css/Style.css" rel="stylesheet" type="text/css" />

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WebForm1.aspx.cs" Inherits="CRM.WebForm1" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>WebForm1</title></head>
+<head runat="server"><meta charset="utf-8" /><title>WebForm1</title></head>
 <body>
     <form id="form1" runat="server">
         <Agile:AgileTextBox ID="txtPurchasePrice" runat="server" ClassName="Production" PropertyName="PurchasePrice" ValueType="Decimal"></Agile:AgileTextBox>
