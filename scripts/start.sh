@@ -30,7 +30,8 @@ fi
 
 if ! up 8080; then
   mkdir -p "$data/nginx"
-  nginx -p "$top/" -c scripts/nginx.conf
+  # The workers run as the starting user, who can reach the checkout and .data/ wherever they are.
+  nginx -p "$top/" -c scripts/nginx.conf -g "user $(id -un) $(id -gn);"
   wait_up 8080
 fi
 echo "http://127.0.0.1:8080/Login.aspx"
