@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -247,13 +247,15 @@ namespace Tests
                 var site = Site.LoggedIn();
                 var page = site.Get("Upfile.aspx?cstId=" + id);
                 Assert.Contains("客户T-CUS-U", page.Html);
-                page = site.PostFile(page, "Btn_Up", "File_Up", "合同.txt", "合同内容");
+                // 1 MB: nginx keeps the post and the download in its temporary files.
+                var content = "合同内容" + new string('x', 1 << 20);
+                page = site.PostFile(page, "Btn_Up", "File_Up", "合同.txt", content);
                 Assert.Contains("附件添加成功", page.Alerts);
                 Assert.Contains("合同.txt", page.Html);
                 var path = (string)Db.Scalar("select Path from Attachment where CustomerId=@p0", id);
                 Assert.True(File.Exists(path));
 
-                Assert.Equal("合同内容", site.Post(page, "Grid_File$ctl02$lbtnDownload").Html);
+                Assert.Equal(content, site.Post(page, "Grid_File$ctl02$lbtnDownload").Html);
                 Assert.Contains("删除成功！", site.Post(page, "Grid_File$ctl02$lbtnDelete").Alerts);
                 Assert.Null(Db.Scalar("select Id from Attachment where CustomerId=@p0", id));
                 Assert.False(File.Exists(path));
