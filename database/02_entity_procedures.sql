@@ -2,6 +2,7 @@
 -- _U (all properties), _D (the key), _G (the key, returns the row), _S (no parameter, all rows).
 -- Parameters carry the entity's FileName; inside the bodies columns are written t.<column>,
 -- so a bare name is always the parameter.
+-- P_Customer_I stamps a customer given no CreatedTime with the time of its insert; P_Customer_U keeps it.
 
 DELIMITER //
 
@@ -214,7 +215,7 @@ END//
 CREATE PROCEDURE `P_Customer_I`(IN `Code` VARCHAR(255), IN `Name` VARCHAR(255), IN `Address` VARCHAR(255), IN `Province` VARCHAR(255), IN `City` VARCHAR(255), IN `Region` VARCHAR(255), IN `ParentType` INT, IN `ChildType` INT, IN `Source` INT, IN `Mark` INT, IN `RegisteredCapital` INT, IN `EnglishName` VARCHAR(255), IN `Loyalty` INT, IN `Telephone` VARCHAR(255), IN `Mobile` VARCHAR(255), IN `Fax` VARCHAR(255), IN `PostCode` VARCHAR(255), IN `ParentCompany` VARCHAR(255), IN `Email` VARCHAR(255), IN `EnterpriseNature` INT, IN `BelongTo` INT, IN `Reputation` INT, IN `Description` TEXT, IN `URL` VARCHAR(255), IN `ParentIndustry` INT, IN `ChildIndustry` INT, IN `AbbreviatedName` VARCHAR(255), IN `IsPrivated` TINYINT(1), IN `SalesMan` INT, IN `CreatedBy` INT, IN `CreatedTime` DATETIME, IN `IsDeleted` TINYINT(1))
 BEGIN
   INSERT INTO `Customer` (`Code`, `Name`, `Address`, `Province`, `City`, `Region`, `ParentType`, `ChildType`, `Source`, `Mark`, `RegisteredCapital`, `EnglishName`, `Loyalty`, `Telephone`, `Mobile`, `Fax`, `PostCode`, `ParentCompany`, `Email`, `EnterpriseNature`, `BelongTo`, `Reputation`, `Description`, `URL`, `ParentIndustry`, `ChildIndustry`, `AbbreviatedName`, `IsPrivated`, `SalesMan`, `CreatedBy`, `CreatedTime`, `IsDeleted`)
-  VALUES (`Code`, `Name`, `Address`, `Province`, `City`, `Region`, `ParentType`, `ChildType`, `Source`, `Mark`, `RegisteredCapital`, `EnglishName`, `Loyalty`, `Telephone`, `Mobile`, `Fax`, `PostCode`, `ParentCompany`, `Email`, `EnterpriseNature`, `BelongTo`, `Reputation`, `Description`, `URL`, `ParentIndustry`, `ChildIndustry`, `AbbreviatedName`, `IsPrivated`, `SalesMan`, `CreatedBy`, `CreatedTime`, `IsDeleted`);
+  VALUES (`Code`, `Name`, `Address`, `Province`, `City`, `Region`, `ParentType`, `ChildType`, `Source`, `Mark`, `RegisteredCapital`, `EnglishName`, `Loyalty`, `Telephone`, `Mobile`, `Fax`, `PostCode`, `ParentCompany`, `Email`, `EnterpriseNature`, `BelongTo`, `Reputation`, `Description`, `URL`, `ParentIndustry`, `ChildIndustry`, `AbbreviatedName`, `IsPrivated`, `SalesMan`, `CreatedBy`, IFNULL(`CreatedTime`, NOW()), `IsDeleted`);
   SELECT CAST(LAST_INSERT_ID() AS SIGNED) AS `Id`;
 END//
 
@@ -251,7 +252,7 @@ BEGIN
     t.`IsPrivated` = `IsPrivated`,
     t.`SalesMan` = `SalesMan`,
     t.`CreatedBy` = `CreatedBy`,
-    t.`CreatedTime` = `CreatedTime`,
+    t.`CreatedTime` = IFNULL(`CreatedTime`, t.`CreatedTime`),
     t.`IsDeleted` = `IsDeleted`
   WHERE t.`Id` = `Id`;
 END//

@@ -112,10 +112,11 @@ namespace Tests
                 var add = site.Get("Customer/AddCustomer.aspx");
                 var values = V("txtCode", "T-CUS-A1", "txtName", "新增客户甲", "hfSalesMan", user.ToString(), "ddlReputation", "133", "txtAreaDescription", "描述");
                 Assert.Contains("CustomerList.aspx", site.Post(add, null, values, "imgBtnSave").Redirects);
-                var row = Db.Table("select SalesMan, IsPrivated, Reputation, Description from Customer where Code='T-CUS-A1'").Rows[0];
+                var row = Db.Table("select SalesMan, IsPrivated, Reputation, Description, CreatedTime from Customer where Code='T-CUS-A1'").Rows[0];
                 Assert.Equal(user, Convert.ToInt32(row[0]));
                 Assert.True(Convert.ToBoolean(row[1]));
                 Assert.Equal(133, Convert.ToInt32(row[2]));
+                Assert.Equal(DateTime.Today, Convert.ToDateTime(row[4]).Date);
 
                 Assert.Contains("已有此客户编号！", site.Post(add, null, values, "imgBtnSave").Alerts);
                 values["txtCode"] = "T-CUS-A2";
@@ -135,7 +136,7 @@ namespace Tests
             int id = Customer("T-CUS-E");
             try
             {
-                Db.Exec("update Customer set ParentType=101, Province='440000' where Id=@p0", id);
+                Db.Exec("update Customer set ParentType=101, Province='440000', CreatedTime='2020-01-02' where Id=@p0", id);
                 Db.Exec("insert into Favourite (UserId, CustomerId, IsDeleted) values (1, @p0, 0)", id);
                 Db.Exec("insert into Share (SharedBy, SharedTo, Customer, IsDeleted) values (1, @p1, @p0, 0)", id, user);
                 var site = Site.LoggedIn();
@@ -147,7 +148,7 @@ namespace Tests
                 Assert.Equal("101", edit.Field("ddlParentType"));
                 var saved = site.Post(edit, null, V("txtName", "客户T-CUS-E改", "hfSalesMan", user.ToString(), "txtAreaDescription", ""), "imgBtnSave");
                 Assert.Contains("修改成功！", saved.Alerts);
-                Assert.Equal(user, Convert.ToInt32(Db.Scalar("select SalesMan from Customer where Id=@p0 and Name='客户T-CUS-E改'", id)));
+                Assert.Equal(user, Convert.ToInt32(Db.Scalar("select SalesMan from Customer where Id=@p0 and Name='客户T-CUS-E改' and CreatedTime='2020-01-02'", id)));
                 Assert.Equal(0, Convert.ToInt32(Db.Scalar("select (select count(*) from Favourite where CustomerId=@p0) + (select count(*) from Share where Customer=@p0)", id)));
 
                 Db.Exec("insert into LinkMan (Customer, Name, IsDeleted) values (@p0, '联系人', 0)", id);
