@@ -82,10 +82,12 @@ namespace Tests
 
                 var own = Site.LoggedIn("t-sales-e", InitialPassword());
                 var profile = own.Get("Sales/UpdateSalePerson.aspx?ID=" + id + "&type=uv");
-                Assert.Matches("name=\"txtCode\"[^>]*disabled", profile.Html);
+                foreach (var field in new[] { "txtCode", "ddlStatus", "ddlRole", "ddlCapacity" })
+                    Assert.Matches("name=\"" + field + "\"[^>]*disabled", profile.Html);
                 own.Post(profile, null, new Dictionary<string, string> { { "txtEmail", "e@example.com" } }, "imgBtnSave");
                 Assert.Equal("e@example.com", Db.Scalar("select Email from SysUser where Id=@p0", id));
                 Assert.Equal("T-SAL-E", Db.Scalar("select Code from SysUser where Id=@p0", id));
+                Assert.Equal(2, Convert.ToInt32(Db.Scalar("select Role from SysUser where Id=@p0", id)));
             }
             finally
             {

@@ -154,14 +154,14 @@ namespace Tests.Infrastructure
         // A tag whose quoted attribute values may hold '>'.
         const string Tag = "(?:[^>\"']|\"[^\"]*\"|'[^']*')*";
 
-        /// <summary>The fields a browser sends for the first form of the page (no buttons).</summary>
+        /// <summary>The fields a browser sends for the first form of the page (no buttons, no disabled fields).</summary>
         public static Dictionary<string, string> FormFields(string html)
         {
             var f = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(html, "<input" + Tag + ">", RegexOptions.IgnoreCase))
             {
                 var name = Attr(m.Value, "name");
-                if (name == null) continue;
+                if (name == null || Attr(m.Value, "disabled") != null) continue;
                 var type = (Attr(m.Value, "type") ?? "text").ToLowerInvariant();
                 if (type == "submit" || type == "image" || type == "button" || type == "file" || type == "reset") continue;
                 if ((type == "checkbox" || type == "radio"))
@@ -174,12 +174,12 @@ namespace Tests.Infrastructure
             foreach (Match m in Regex.Matches(html, "<textarea(" + Tag + ")>(.*?)</textarea>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
             {
                 var name = Attr(m.Groups[1].Value, "name");
-                if (name != null) f[name] = HttpUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+                if (name != null && Attr(m.Groups[1].Value, "disabled") == null) f[name] = HttpUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
             }
             foreach (Match m in Regex.Matches(html, "<select(" + Tag + ")>(.*?)</select>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
             {
                 var name = Attr(m.Groups[1].Value, "name");
-                if (name == null) continue;
+                if (name == null || Attr(m.Groups[1].Value, "disabled") != null) continue;
                 var options = Regex.Matches(m.Groups[2].Value, "<option[^>]*>", RegexOptions.IgnoreCase).Cast<Match>().ToList();
                 var chosen = options.FirstOrDefault(o => Regex.IsMatch(o.Value, "selected", RegexOptions.IgnoreCase)) ?? options.FirstOrDefault();
                 if (chosen != null) f[name] = Attr(chosen.Value, "value") ?? "";

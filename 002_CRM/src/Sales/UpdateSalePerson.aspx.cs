@@ -82,6 +82,8 @@ namespace CRM.Sales
                     ddlRole.Enabled = false;
                     ddlCapacity.Enabled = false;
                     txtSupervisor.Enabled = false;
+                    // A disabled DropDownList is rendered without the disabled attribute under Mono.
+                    ddlStatus.Attributes["disabled"] = ddlRole.Attributes["disabled"] = ddlCapacity.Attributes["disabled"] = "disabled";
 
                 }
             }
