@@ -143,8 +143,10 @@ namespace Tests
 
                 var edit = site.Get("Order/UpdateOrder.aspx?id=" + id);
                 Assert.Equal("客户T-ORD-E", edit.Field("txtCustomerId"));
+                Assert.Matches("总价格：</td><td>52\\.50*</td>", edit.Html);
                 edit = site.Post(edit, Line(edit, 1, "txtNumber"), new Dictionary<string, string>(texts) { { Line(edit, 1, "txtNumber"), "4" } });
                 Assert.Equal("90", edit.Field("txtOrderAmount"));
+                Assert.Matches("总价格：</td><td>90(\\.0+)?</td>", edit.Html);
                 edit = site.Post(edit, null, new Dictionary<string, string>(texts) { { "hfOrder", d.product1.ToString() } }, "BtnAddOrder");
                 Assert.Contains("ViewOrder.aspx?id=" + id, site.Post(edit, null, texts, "imgBtnSave").Redirects);
                 Assert.Equal(3, Convert.ToInt32(Db.Scalar("select count(*) from OrderDetail where OrderId=@p0", id)));

@@ -107,6 +107,7 @@ namespace CRM.Order
 
         int id = 0; //表格ID
        decimal sum = 0; //订单总价
+        decimal rowsTotal = 0; //已绑定行的总价（Mono 绑定时 Rows 仍为空）
         /// <summary>
         /// 根据订单ID查询所对应的订单明细
         /// </summary>
@@ -273,13 +274,15 @@ namespace CRM.Order
         protected void GridOrderDetail_RowDataBound(object sender, GridViewRowEventArgs e)
         {
             DataRowView rowView = (DataRowView)e.Row.DataItem;
-           
+            if (e.Row.RowType == DataControlRowType.DataRow)
+                rowsTotal += decimal.Parse(e.Row.Cells[4].Text);
             if (e.Row.RowType == DataControlRowType.Footer)
             {
                 e.Row.Cells[3].Text = "总价格：";
                 //把最新计算出来的总价绑定到文本框
                 txtOrderAmount.Text = sum.ToString();
-                decimal int1 = 0;
+                decimal int1 = rowsTotal;
+                rowsTotal = 0;
                 if (int1.ToString() == "0")
                 {
                     for (int i = 0; i < GridOrderDetail.Rows.Count; i++)
