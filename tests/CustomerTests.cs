@@ -60,7 +60,9 @@ namespace Tests
                 var list = site.Get("Customer/CustomerList.aspx");
                 var found = site.Post(list, null, V("ddlKey", "Code", "txtKeyName", "T-CUS-L"), "btnSearch");
                 Assert.Equal(ids.Reverse().Take(10), Ids(found));
-                Assert.Equal(new[] { ids[0] }, Ids(site.Post(found, "pageCustomer$lb_2")));
+                var second = site.Post(found, "pageCustomer$lb_2");
+                Assert.Equal(new[] { ids[0] }, Ids(second));
+                Assert.Equal(new[] { ids[4] }, Ids(site.Post(second, null, V("ddlKey", "Code", "txtKeyName", "T-CUS-L05"), "btnSearch")));
 
                 var never = Ids(site.Post(list, "lbtnNot"));
                 Assert.Contains(ids[8], never);

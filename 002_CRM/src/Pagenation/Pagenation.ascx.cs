@@ -140,9 +140,8 @@ namespace CRM.Pagenation
             this.GridViewId = BoundControl.ID;
             this.BindingDataBoundControl = BindingDataBoundControl;
             this.DataSource = DataSource;//查询出来的所以记录数
-            //开始初始化页码控件
-            if (!(CurrentPage > 0))
-                CurrentPage = 1;
+            //开始初始化页码控件：新绑定的数据从第一页显示
+            CurrentPage = 1;
             BindingPageControl();
 
         }
