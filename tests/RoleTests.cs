@@ -39,9 +39,12 @@ namespace Tests
         {
             var site = Site.LoggedIn();
             var page = site.Post(site.Get("SystManagement/RoleList.aspx"), null, new Dictionary<string, string> { { "txtName", "测试角色甲" }, { "txtDescription", "测试" } }, "btnAdd");
+            page = site.Post(page, null, new Dictionary<string, string> { { "txtName", "测试角色丙" }, { "txtDescription", "测试" } }, "btnAdd");
             int id = RoleId("测试角色甲");
             try
             {
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from RoleList where Name='测试角色甲'")));
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from RoleList where Name='测试角色丙'")));
                 page = site.Post(page, "gvRole", null, null, "Edit$" + Row(id));
                 var box = Regex.Match(page.Html, "name=\"(gvRole\\$ctl\\d+\\$txtEditName)\"").Groups[1].Value;
                 var update = Regex.Match(page.Html, "__doPostBack\\(&#39;(gvRole\\$ctl\\d+\\$ctl00)&#39;").Groups[1].Value;
@@ -63,6 +66,7 @@ namespace Tests
             {
                 Db.Exec("delete from SysUser where UserName='roletest1'");
                 DropRole(id);
+                Db.Exec("delete from RoleList where Name in ('测试角色甲', '测试角色丙')");
             }
         }
 

@@ -240,6 +240,7 @@ namespace CRM.SystManagement
         protected void btnAdd_Click(object sender, EventArgs e)
         {
             base.Insert("add");
+            base.ClearStatus();
             this.BindGridView();
             this.txtName.Text = "";
             this.txtDescription.Text = "";
