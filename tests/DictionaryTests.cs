@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Tests.Infrastructure;
 using Xunit;
@@ -45,6 +46,29 @@ namespace Tests
             finally
             {
                 Db.Exec("delete from Dictionary where Name in ('树测试报表', '树测试改名')");
+            }
+        }
+
+        [Fact]
+        public void TreeDeletesTheEntryClickedAfterAnEarlierDelete()
+        {
+            Db.Exec("insert into Dictionary (Name, ParentId, IsDeleted) values ('树删父', 0, 0)");
+            var parent = Db.Scalar("select Id from Dictionary where Name='树删父'");
+            Db.Exec("insert into Dictionary (Name, ParentId, IsDeleted) values ('树删一', @p0, 0), ('树删二', @p0, 0), ('树删三', @p0, 0)", parent);
+            try
+            {
+                var site = Site.LoggedIn();
+                var page = site.Get("CFG/TreeDictionary.aspx");
+                foreach (var name in new[] { "树删一", "树删二" })
+                {
+                    var node = Regex.Match(page.Html, "__doPostBack\\(&#39;tvDictionary&#39;,&#39;(sel\\|[\\d_]+)&#39;\\)\">" + name + "</a>").Groups[1].Value;
+                    page = site.Post(site.Post(page, "tvDictionary", null, null, node), null, null, "imgBtnDelete");
+                }
+                Assert.Equal(new[] { "树删三", "树删父" }, Db.Table("select Name from Dictionary where Name like '树删%' order by Id desc").Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]));
+            }
+            finally
+            {
+                Db.Exec("delete from Dictionary where Name like '树删%'");
             }
         }
 

@@ -147,6 +147,12 @@ namespace CRM.CFG
                 d.Delete();
             }
             tn.ChildNodes.Remove(this.tvDictionary.SelectedNode);
+            // The tree is bound anew, so that the page addresses its nodes by their positions as they now stand.
+            string parentPath = tn.ValuePath;
+            this.tvDictionary.Nodes.Clear();
+            BindTree();
+            tn = this.tvDictionary.FindNode(parentPath);
+            for (TreeNode n = tn; n != null; n = n.Parent) n.Expand();
             tn.Selected = true;
         }
 
