@@ -3,6 +3,7 @@
 -- Parameters carry the entity's FileName; inside the bodies columns are written t.<column>,
 -- so a bare name is always the parameter.
 -- P_Customer_I stamps a customer given no CreatedTime with the time of its insert; P_Customer_U keeps it.
+-- The summary pages bind no WeekNum or Status, so P_WeeklyReport_U and P_MonthlyReport_U keep them when given none.
 
 DELIMITER //
 
@@ -634,8 +635,8 @@ BEGIN
     t.`Remark` = `Remark`,
     t.`StartDate` = `StartDate`,
     t.`EndDate` = `EndDate`,
-    t.`WeekNum` = `WeekNum`,
-    t.`Status` = `Status`
+    t.`WeekNum` = IFNULL(`WeekNum`, t.`WeekNum`),
+    t.`Status` = IFNULL(`Status`, t.`Status`)
   WHERE t.`Id` = `Id`;
 END//
 
@@ -1130,8 +1131,8 @@ BEGIN
     t.`Remark` = `Remark`,
     t.`StartDate` = `StartDate`,
     t.`EndDate` = `EndDate`,
-    t.`WeekNum` = `WeekNum`,
-    t.`Status` = `Status`
+    t.`WeekNum` = IFNULL(`WeekNum`, t.`WeekNum`),
+    t.`Status` = IFNULL(`Status`, t.`Status`)
   WHERE t.`Id` = `Id`;
 END//
 

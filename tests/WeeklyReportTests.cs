@@ -47,6 +47,8 @@ namespace Tests
                 var site = Site.LoggedIn();
                 var page = site.Post(site.Get("WorkReport/WeekTaskList.aspx"), "ddlType", new Dictionary<string, string> { { "ddlType", "431" } });
                 Assert.Equal(monday.ToString("yyyy-MM-dd"), page.Field("txtBeginDate"));
+                // The button's own script ends the click, so the postback script a browser gets after it never runs.
+                Assert.Matches("name=\"imgBtnSave\"[^>]*onclick=\"return ", page.Html);
                 var values = new Dictionary<string, string> { { "txtTaskName", "分配测试周报" }, { "txtBeginDate", start }, { "txtEndDate", end }, { "txtSelectUser", "x;y;" }, { "hfSelectUser", people.Manager + ";" + people.Employee + ";" } };
                 try
                 {
@@ -96,6 +98,7 @@ namespace Tests
             using (var people = new ReportPeople("汇总"))
             {
                 int report = Header("WeeklyReport", "2020-01-13", "2020-01-17");
+                Db.Exec("update WeeklyReport set Status=433 where Id=@p0", report);
                 Task("汇总测试周报", people.Manager, 431, report);
                 Detail("WeeklyReportDetail", people.Employee, report, 433);
                 var site = people.Login(people.Manager);
@@ -111,6 +114,8 @@ namespace Tests
 
                 page = site.Post(page, null, Areas(SummaryAreas, "本周汇总"), "Repeater1$ctl01$Btn_Add");
                 Assert.Equal(report, Convert.ToInt32(Db.Scalar("select RptId from Task where UserId=@p0 and RptType=431", people.Other)));
+                Assert.Contains("保存成功！", site.Post(page, null, Areas(SummaryAreas, "本周汇总"), "imgBtnSave").Alerts);
+                Assert.Equal("2|433", Db.Scalar("select concat(WeekNum, '|', Status) from WeeklyReport where Id=@p0", report));
 
                 var back = site.Get("WorkReport/WeeklyReportBack.aspx?id=" + people.Employee + "&RptId=" + report + "&startime=2020-01-13&endtime=2020-01-17");
                 Assert.Contains("退回成功！", site.Post(back, null, new Dictionary<string, string> { { "txtAreaReason", "请补充" } }, "Button1").Alerts);
@@ -122,6 +127,31 @@ namespace Tests
                 Assert.Equal(435, Convert.ToInt32(Db.Scalar("select Status from WeeklyReport where Id=@p0", report)));
                 Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(*) from Task where RptId=@p0 and RptType=431 and UserId in (@p1, @p2, @p3)", report, people.Manager, people.Employee, people.Other)));
                 Db.Exec("delete from WeeklyReport where Id=@p0", report);
+            }
+        }
+
+        [Fact]
+        public void MonthlySummaryFromTheInboxKeepsItsNumberAndStatusWhenSavedAndATaskAdded()
+        {
+            using (var people = new ReportPeople("月审"))
+            {
+                int report = Header("MonthlyReport", "2020-03-01", "2020-03-31");
+                Db.Exec("update MonthlyReport set Status=433 where Id=@p0", report);
+                Task("汇总测试月报", people.Manager, 432, report);
+                Detail("MonthlyReportDetail", people.Employee, report, 433);
+                var site = people.Login(people.Manager);
+                var inbox = site.Get("WorkReport/MyTask.aspx");
+                var page = site.Post(inbox, ReportPeople.Link(inbox, "gvTask", "汇总测试月报"));
+                Assert.Contains("MonthlyReportCollect.aspx?Id=" + report, page.Url.ToString());
+
+                page = site.Post(page, null, Areas(SummaryAreas, "本月汇总", "Repeater1$ctl00$txtSuggestions", "月报好"), "imgBtnSave");
+                Assert.Contains("保存成功！", page.Alerts);
+                Assert.Equal("月报好", Db.Scalar("select Suggestion from MonthlyReportDetail where UserId=@p0", people.Employee));
+                page = site.Post(page, null, Areas(SummaryAreas, "本月汇总"), "Repeater1$ctl01$Btn_Add");
+                Assert.Equal(report, Convert.ToInt32(Db.Scalar("select RptId from Task where UserId=@p0 and RptType=432", people.Other)));
+                site.Post(page, null, Areas(SummaryAreas, "本月汇总"), "imgBtnSave");
+                Assert.Equal("本月汇总|2|433", Db.Scalar("select concat(Content, '|', WeekNum, '|', Status) from MonthlyReport where Id=@p0", report));
+                Db.Exec("delete from MonthlyReport where Id=@p0", report);
             }
         }
 

@@ -6,18 +6,18 @@ namespace CRM
         protected global::System.Web.UI.WebControls.ImageButton imgBtnSave;
         protected global::System.Web.UI.WebControls.ImageButton imgBtnUpdate;
         protected global::System.Web.UI.WebControls.ImageButton imgBtnBack;
-        protected global::AgileControl.AgileTextBox txtStart;
-        protected global::AgileControl.AgileTextBox txtEnd;
-        protected global::AgileControl.AgileTextBox txtRptType;
-        protected global::AgileControl.AgileTextBox txtUserId;
-        protected global::AgileControl.AgileTextBox txtName;
-        protected global::AgileControl.AgileTextBox txtWeekNum;
-        protected global::AgileControl.AgileTextBox txtRptId;
+        protected global::System.Web.UI.WebControls.TextBox txtStart;
+        protected global::System.Web.UI.WebControls.TextBox txtEnd;
+        protected global::System.Web.UI.WebControls.TextBox txtRptType;
+        protected global::System.Web.UI.WebControls.TextBox txtUserId;
+        protected global::System.Web.UI.WebControls.TextBox txtName;
+        protected global::System.Web.UI.WebControls.TextBox txtWeekNum;
+        protected global::System.Web.UI.WebControls.TextBox txtRptId;
         protected global::AgileControl.AgileHiddenField hfReportId;
         protected global::System.Web.UI.WebControls.HiddenField hfId;
         protected global::System.Web.UI.WebControls.HiddenField hfUsersId;
         protected global::AgileControl.AgileHiddenField ReportId;
-        protected global::AgileControl.AgileTextBox txtStatus;
+        protected global::System.Web.UI.WebControls.TextBox txtStatus;
         protected global::AgileControl.AgileTextBox txtStartDate;
         protected global::AgileControl.AgileTextBox txtEndDate;
         protected global::System.Web.UI.WebControls.CompareValidator CompareValidator1;
@@ -34,6 +34,6 @@ namespace CRM
         protected global::AgileControl.AgileTextArea txtAreaOtherSuggestion;
         protected global::AgileControl.AgileTextArea txtAreaRemark;
         protected global::System.Web.UI.WebControls.Button CheckTask;
-        protected global::AgileControl.AgileTextBox txtSuggestions;
+        protected global::System.Web.UI.WebControls.TextBox txtSuggestions;
     }
 }

@@ -20,9 +20,9 @@
                             <asp:TreeView ID="tvDictionary" runat="server" OnSelectedNodeChanged="tvDictionary_SelectedNodeChanged" />
                         </td>
                         <td valign="top">
-                            <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnAdd" runat="server" ImageUrl="~/images/add.gif" AlternateText="添加" OnClick="imgBtnAdd_Click" />
-                            <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnUpdate" runat="server" ImageUrl="~/images/update.gif" AlternateText="修改" OnClick="imgBtnUpdate_Click" />
-                            <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnDelete" runat="server" ImageUrl="~/images/delete.gif" AlternateText="删除" OnClick="imgBtnDelete_Click" />
+                            <asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="imgBtnAdd" runat="server" ImageUrl="~/images/add.gif" AlternateText="添加" OnClick="imgBtnAdd_Click" />
+                            <asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="imgBtnUpdate" runat="server" ImageUrl="~/images/update.gif" AlternateText="修改" OnClick="imgBtnUpdate_Click" />
+                            <asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="imgBtnDelete" runat="server" ImageUrl="~/images/delete.gif" AlternateText="删除" OnClick="imgBtnDelete_Click" />
                             <div id="view" runat="server">
                                 <table class="form">
                                     <tr><td>上级：</td><td><asp:Label ID="lblParent_view" runat="server" /></td></tr>

@@ -11,7 +11,7 @@
 <body>
     <form id="form1" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server" />
-    <asp:ImageButton ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ToolTip="保存" OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" OnClick="imgBtnSave_Click" />
+    <asp:ImageButton ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ToolTip="保存" OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" OnClick="imgBtnSave_Click" />
     <asp:ImageButton ID="imgBtnBack" runat="server" ImageUrl="~/images/back.gif" AlternateText="返回" ToolTip="返回" CausesValidation="false" OnClick="imgBtnBack_Click" />
     <table class="form">
         <tr>

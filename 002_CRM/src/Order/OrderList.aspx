@@ -12,7 +12,7 @@
 <body>
     <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
-        <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnAdd" runat="server" ImageUrl="~/images/add.gif" AlternateText="新增订单" OnClick="imgBtnAdd_Click" />
+        <asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="imgBtnAdd" runat="server" ImageUrl="~/images/add.gif" AlternateText="新增订单" OnClick="imgBtnAdd_Click" />
         <asp:UpdatePanel ID="UpdatePanel1" runat="server">
             <ContentTemplate>
                 <div id="Div" runat="server">

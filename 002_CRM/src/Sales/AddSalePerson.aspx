@@ -12,7 +12,7 @@
 <body>
     <form id="form1" runat="server">
         <div id="d1" runat="server">
-            <asp:ImageButton ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" OnClientClick="if (!Page_ClientValidate('')) return false;" OnClick="imgBtnSave_Click" />
+            <asp:ImageButton ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" OnClientClick="return Page_ClientValidate('');" OnClick="imgBtnSave_Click" />
             <asp:ImageButton ID="imgBtnBack" runat="server" ImageUrl="~/images/back.gif" AlternateText="返回" CausesValidation="false" OnClick="imgBtnBack_Click" />
         </div>
         <asp:ScriptManager ID="ScriptManager1" runat="server" />

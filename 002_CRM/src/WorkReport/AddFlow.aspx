@@ -21,7 +21,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('flow')) return false;" ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ValidationGroup="flow" OnClick="imgBtnSave_Click" />
+        <asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('flow');" ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ValidationGroup="flow" OnClick="imgBtnSave_Click" />
         <asp:ImageButton ID="imgBtnBack" runat="server" ImageUrl="~/images/back.gif" AlternateText="返回" CausesValidation="false" OnClick="imgBtnBack_Click" />
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <asp:UpdatePanel ID="UpdatePanel1" runat="server">
@@ -60,7 +60,7 @@
                         <asp:BoundField DataField="ParentStepName" HeaderText="上一步骤" />
                         <asp:BoundField DataField="roleNames" HeaderText="审批角色" />
                         <asp:TemplateField HeaderText="编辑">
-                            <ItemTemplate><asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="EditStep" runat="server" ImageUrl="~/images/update.gif" AlternateText="编辑" CommandArgument='<%# Eval("StepGid") %>' OnClick="EditStep_Click" /></ItemTemplate>
+                            <ItemTemplate><asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="EditStep" runat="server" ImageUrl="~/images/update.gif" AlternateText="编辑" CommandArgument='<%# Eval("StepGid") %>' OnClick="EditStep_Click" /></ItemTemplate>
                         </asp:TemplateField>
                         <asp:CommandField HeaderText="删除" ShowDeleteButton="true" DeleteText="删除" />
                     </Columns>

@@ -20,20 +20,20 @@
 <body>
     <form id="form1" runat="server">
         <div>
-            <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ToolTip="保存" OnClick="imgBtnSave_Click" />
-            <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnUpdate" runat="server" ImageUrl="~/images/submit.gif" AlternateText="提交" ToolTip="提交" OnClick="imgBtnUpdate_Click" />
+            <asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ToolTip="保存" OnClick="imgBtnSave_Click" />
+            <asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="imgBtnUpdate" runat="server" ImageUrl="~/images/submit.gif" AlternateText="提交" ToolTip="提交" OnClick="imgBtnUpdate_Click" />
             <asp:ImageButton ID="imgBtnBack" runat="server" ImageUrl="~/images/back.gif" AlternateText="返回" ToolTip="返回" OnClick="imgBtnBack_Click" CausesValidation="false" />
         </div>
         <%-- Values of a task added for an employee; bound to the report's own properties ahead of
              the report's fields, which are read after them and win. --%>
-        <Agile:AgileTextBox ID="txtStart" runat="server" Visible="false" ClassName="MonthlyReport" PropertyName="StartDate" ValueType="DateTime"></Agile:AgileTextBox>
-        <Agile:AgileTextBox ID="txtEnd" runat="server" Visible="false" ClassName="MonthlyReport" PropertyName="EndDate" ValueType="DateTime"></Agile:AgileTextBox>
-        <Agile:AgileTextBox ID="txtRptType" runat="server" Visible="false" ClassName="MonthlyReport" PropertyName="Status" ValueType="Int"></Agile:AgileTextBox>
-        <Agile:AgileTextBox ID="txtUserId" runat="server" Visible="false" ClassName="MonthlyReport" PropertyName="WeekNum" ValueType="Int"></Agile:AgileTextBox>
-        <Agile:AgileTextBox ID="txtName" runat="server" Visible="false" ClassName="MonthlyReport" PropertyName="Remark"></Agile:AgileTextBox>
-        <Agile:AgileTextBox ID="txtWeekNum" runat="server" Visible="false" ClassName="MonthlyReport" PropertyName="WeekNum" ValueType="Int"></Agile:AgileTextBox>
-        <Agile:AgileTextBox ID="txtRptId" runat="server" Visible="false" ClassName="MonthlyReport" PropertyName="Id" ValueType="Int"></Agile:AgileTextBox>
-        <Agile:AgileTextBox ID="txtStatus" runat="server" Visible="false" ClassName="MonthlyReport" PropertyName="Status" ValueType="Int"></Agile:AgileTextBox>
+        <asp:TextBox ID="txtStart" runat="server" Visible="false"></asp:TextBox>
+        <asp:TextBox ID="txtEnd" runat="server" Visible="false"></asp:TextBox>
+        <asp:TextBox ID="txtRptType" runat="server" Visible="false"></asp:TextBox>
+        <asp:TextBox ID="txtUserId" runat="server" Visible="false"></asp:TextBox>
+        <asp:TextBox ID="txtName" runat="server" Visible="false"></asp:TextBox>
+        <asp:TextBox ID="txtWeekNum" runat="server" Visible="false"></asp:TextBox>
+        <asp:TextBox ID="txtRptId" runat="server" Visible="false"></asp:TextBox>
+        <asp:TextBox ID="txtStatus" runat="server" Visible="false"></asp:TextBox>
         <Agile:AgileHiddenField ID="hfReportId" runat="server" ClassName="MonthlyReport" PropertyName="Id" ValueType="Int" />
         <asp:HiddenField ID="hfId" runat="server" />
         <table class="form">
@@ -58,7 +58,7 @@
                             技术学习：<%# Eval("TechStudy") %><br />业务学习：<%# Eval("BizStudy") %><br />客户开发：<%# Eval("CstDev") %><br />
                             主要工作：<%# Eval("PrimaryWork") %><br />需要支持：<%# Eval("NeedSupport") %><br />状态：<%# Eval("StatusName") %></asp:PlaceHolder></td>
                         <td><asp:TextBox ID="txtSuggestions" runat="server" TextMode="MultiLine" Text='<%# Eval("Suggestion") %>' Visible='<%# Show(Eval("Id").ToString()) %>'></asp:TextBox> <asp:Label ID="Lab_back" runat="server" Text='<%# ShowBackFormart(Eval("Status").ToString()) %>'></asp:Label></td>
-                        <td><asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="Btn_Add" runat="server" ImageUrl='<%# ChanageImage(Eval("ReportId").ToString()) %>' AlternateText='<%# Showtitle(Eval("ReportId").ToString()) %>' ToolTip='<%# Showtitle(Eval("ReportId").ToString()) %>' CssClass='<%# ChangeCssClass(Eval("ReportId").ToString()) %>' OnClick="Btn_Add_Click" />
+                        <td><asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="Btn_Add" runat="server" ImageUrl='<%# ChanageImage(Eval("ReportId").ToString()) %>' AlternateText='<%# Showtitle(Eval("ReportId").ToString()) %>' ToolTip='<%# Showtitle(Eval("ReportId").ToString()) %>' CssClass='<%# ChangeCssClass(Eval("ReportId").ToString()) %>' OnClick="Btn_Add_Click" />
                             <asp:ImageButton ID="Btn_Back" runat="server" ImageUrl='<%# ChanageImage(Eval("ReportId").ToString()) %>' AlternateText='<%# Showtitle(Eval("ReportId").ToString()) %>' ToolTip='<%# Showtitle(Eval("ReportId").ToString()) %>' CssClass='<%# ChangeCssClass(Eval("ReportId").ToString()) %>' CausesValidation="false"
                                 OnClientClick='<%# String.Format("return openBack(this, \"WeeklyReportBack.aspx?id={0}&RptId={1}&startime={2:yyyy-MM-dd}&endtime={3:yyyy-MM-dd}&tye=1\");", Eval("UserId"), Eval("RptId"), Eval("StartDate"), Eval("EndDate")) %>' OnClick="Btn_Back_Click" /></td>
                     </tr>

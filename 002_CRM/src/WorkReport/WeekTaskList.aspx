@@ -14,7 +14,7 @@
         <asp:UpdatePanel ID="UpdatePanel1" runat="server">
             <ContentTemplate>
                 <div>
-                    <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="分配任务" ToolTip="分配任务" OnClick="imgBtnSave_Click" />
+                    <asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="分配任务" ToolTip="分配任务" OnClick="imgBtnSave_Click" />
                 </div>
                 <table id="tbSearch" runat="server" class="form">
                     <tr>

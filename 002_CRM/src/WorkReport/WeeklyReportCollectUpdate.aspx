@@ -11,7 +11,7 @@
 <body>
     <form id="form1" runat="server">
         <div>
-            <asp:ImageButton OnClientClick="if (typeof Page_ClientValidate == 'function' && !Page_ClientValidate('')) return false;" ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ToolTip="保存" OnClick="imgBtnSave_Click" />
+            <asp:ImageButton OnClientClick="return typeof Page_ClientValidate != 'function' || Page_ClientValidate('');" ID="imgBtnSave" runat="server" ImageUrl="~/images/save.gif" AlternateText="保存" ToolTip="保存" OnClick="imgBtnSave_Click" />
             <asp:ImageButton ID="imgBtnBack" runat="server" ImageUrl="~/images/back.gif" AlternateText="返回" ToolTip="返回" OnClick="imgBtnBack_Click" CausesValidation="false" />
         </div>
         <Agile:AgileHiddenField ID="hfId" runat="server" ClassName="WeeklyReport" PropertyName="Id" ValueType="Int" />
