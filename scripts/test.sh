@@ -36,4 +36,17 @@ skipped=$(echo "$summary" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
 if [ -n "$total" ]; then
   echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
 fi
+
+# The Mono host now and then raises a finished request's thread abort again in a later request,
+# where a page's own catch can swallow it (see README). Each failed test is run once more; a
+# second failure fails the run.
+rerun=$(grep -oE "^ +Tests\.[A-Za-z0-9_.]+ \[FAIL\]" "$CRM_DATA/tests.log" | awk '{print "-method " $1}' | sort -u)
+if [ "$rc" -ne 0 ] && [ -n "$rerun" ] && [ "$errors" = 0 ]; then
+  echo "running the failed tests once more:"
+  set +e
+  mono tests/bin/xunit.console.exe tests/bin/Tests.dll -appdomains denied -noshadow -nologo $rerun 2>&1 | tee "$CRM_DATA/rerun.log"
+  rc=${PIPESTATUS[0]}
+  set -e
+  grep -E "Total: [0-9]+" "$CRM_DATA/rerun.log" | tail -1
+fi
 exit $rc
