@@ -23,6 +23,9 @@ namespace Tests
             Assert.Contains("客户管理", menu);
             Assert.Contains("Customer/CustomerList.aspx", menu);
             Assert.Contains("Report/Report_SaleFunnel.aspx", menu);
+            // Responses name no charset, so the pages must declare theirs.
+            foreach (var url in new[] { "Index.aspx", "ErrorPage.aspx" })
+                Assert.Matches("<meta charset=\"utf-8\" ?/>", site.Get(url).Html);
         }
 
         [Fact]
