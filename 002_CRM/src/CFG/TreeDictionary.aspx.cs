@@ -146,8 +146,7 @@ namespace CRM.CFG
                 d.Id = id;
                 d.Delete();
             }
-            tn.ChildNodes.Remove(this.tvDictionary.SelectedNode);
-            // The tree is bound anew, so that the page addresses its nodes by their positions as they now stand.
+            // The tree is bound anew without the deleted entries, so that the page addresses its nodes by their positions as they now stand.
             string parentPath = tn.ValuePath;
             this.tvDictionary.Nodes.Clear();
             BindTree();
