@@ -19,8 +19,7 @@ namespace AgileBasic {
             SqlConnection conn = new SqlConnection(ConnectionString);
             conn.Open();
             SqlTransaction trans = conn.BeginTransaction();
-            // On failure the transaction is rolled back and this placeholder is returned instead
-            // of null, so callers cannot detect failure by a null check.
+            // On failure the transaction is rolled back and the error goes on to the caller.
             object value = new object();
             try
             {
@@ -31,6 +30,7 @@ namespace AgileBasic {
             catch
             {
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -47,8 +47,7 @@ namespace AgileBasic {
 
         #region Select and Manipulation Queries
         /// <summary>
-        /// On failure the rollback leaves the empty DataSet created above. Callers that read
-        /// Tables[0] then throw an index error instead of a SQL error.
+        /// On failure the transaction is rolled back and the SQL error goes on to the caller.
         /// </summary>
         internal static DataSet Select(CommandType commandType, string commandText, params SqlParameter[] parameter) {
             DataSet ds = new DataSet();
@@ -63,6 +62,7 @@ namespace AgileBasic {
             catch
             {
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -72,7 +72,7 @@ namespace AgileBasic {
         }
 
         /// <summary>
-        /// Returns -1 both on failure and when the procedure suppresses row counts.
+        /// Returns -1 when the procedure suppresses row counts; a failure is rolled back and thrown.
         /// </summary>
         internal static int ExecuteNonQuery(CommandType commandType, string commandText, params SqlParameter[] parameter) {
             int affectedRows = -1;
@@ -86,10 +86,9 @@ namespace AgileBasic {
             }
             catch
             {
-                // Resets the count, so a failure always reports -1 even if rows were counted
-                // before the exception.
                 affectedRows = -1;
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -122,6 +121,7 @@ namespace AgileBasic {
             {
                 affectedRows = -1;
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -142,8 +142,7 @@ namespace AgileBasic {
         #region Direct execution methods
 
         /// <summary>
-        /// Returns null on failure, which the caller cannot tell apart from a query that returns no
-        /// rows.
+        /// A failure is rolled back and thrown, so null only means a query that returned no rows.
         /// </summary>
         protected object ExecuteScalar(CommandType commandType, string commandText, params SqlParameter[] parameter) {
             object value = new object();
@@ -165,9 +164,9 @@ namespace AgileBasic {
             }
             catch
             {
-                // The value is cleared so a partial result is never returned after a rollback.
                 value = null;
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -182,7 +181,7 @@ namespace AgileBasic {
             } 
 
         /// <summary>
-        /// Returns an empty DataSet with no tables on failure.
+        /// A failure is rolled back and thrown.
         /// </summary>
         protected DataSet ExecuteDataSet(CommandType commandType, string commandText, params SqlParameter[] parameter) {
             DataSet dataSet = new DataSet();
@@ -205,6 +204,7 @@ namespace AgileBasic {
             catch
             {
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -220,7 +220,7 @@ namespace AgileBasic {
 
         #region Table Methods
         /// <summary>
-        /// Throws an index error if the command failed or returned no result set.
+        /// Throws the SQL error if the command failed, and an index error if it returned no result set.
         /// </summary>
         protected DataTable GetTable(CommandType commandType, string commandText, params SqlParameter[] parameter) {
             return ExecuteDataSet(commandType, commandText, parameter).Tables[0];
@@ -234,8 +234,7 @@ namespace AgileBasic {
 
         #region Fill Dataset methods
         /// <summary>
-        /// Errors are rolled back and not passed to the caller. The DataSet may keep whatever was
-        /// loaded before the failure.
+        /// Errors are rolled back and passed to the caller.
         /// </summary>
         protected void FillDataSet(CommandType commandType, string commandText, DataSet ds, string[] tableNames) {
             SqlConnection conn = new SqlConnection(ConnectionString);
@@ -249,6 +248,7 @@ namespace AgileBasic {
             catch
             {
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -272,6 +272,7 @@ namespace AgileBasic {
             catch
             {
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -295,6 +296,7 @@ namespace AgileBasic {
             catch
             {
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -315,6 +317,7 @@ namespace AgileBasic {
             catch
             {
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -338,6 +341,7 @@ namespace AgileBasic {
             catch
             {
                 trans.Rollback();
+                throw;
             }
             finally
             {
@@ -360,6 +364,7 @@ namespace AgileBasic {
             catch
             {
                 trans.Rollback();
+                throw;
             }
             finally
             {

@@ -34,8 +34,8 @@ namespace AgileBasic {
         }
 
         /// <summary>
-        /// True only when the procedure reports affected rows. A failed call gives -1, and so does
-        /// a procedure with NOCOUNT on, which makes this false even after a real delete.
+        /// True only when the procedure reports affected rows. A failed call throws; a procedure
+        /// with NOCOUNT on gives -1, which makes this false even after a real delete.
         /// </summary>
         public virtual bool Delete() {
             string tableName = GetTableName();
