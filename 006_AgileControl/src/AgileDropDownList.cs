@@ -71,7 +71,7 @@ namespace AgileControl
                 cmd.Connection = con;
                 if (SourceType == CommandType.StoredProcedure)
                 {
-                    cmd.CommandText = Filter;
+                    cmd.CommandText = filter;
                     cmd.CommandType = CommandType.StoredProcedure;
                 }
                 else

@@ -52,17 +52,18 @@ namespace AgileControl
         {
             get
             {
-                // The flag is kept in ViewState. Once true, the ungrouped Insert and Update reuse
-                // the cached entities instead of reading the controls again.
-                if (this.ViewState["CtrlHasCollected"] == null)
+                // The flag lasts for the current request only. Once true, the ungrouped Insert and
+                // Update of the same request reuse the cached entities instead of reading the
+                // controls again; a later postback reads them anew.
+                if (this.Context.Items["CtrlHasCollected"] == null)
                 {
-                    this.ViewState["CtrlHasCollected"] = false;
+                    this.Context.Items["CtrlHasCollected"] = false;
                 }
-                return Boolean.Parse(this.ViewState["CtrlHasCollected"].ToString());
+                return Boolean.Parse(this.Context.Items["CtrlHasCollected"].ToString());
             }
             set
             {
-                this.ViewState["CtrlHasCollected"] = value;
+                this.Context.Items["CtrlHasCollected"] = value;
             }
         }
 
@@ -74,17 +75,17 @@ namespace AgileControl
         {
             get
             {
-                // This holds the group names already collected, so a grouped Insert or Update
-                // reads each group's controls only once.
-                if (this.ViewState["CollectedList"] == null)
+                // This holds the group names already collected in the current request, so a grouped
+                // Insert or Update reads each group's controls only once per request.
+                if (this.Context.Items["CollectedList"] == null)
                 {
-                    this.ViewState["CollectedList"] = new List<string>();
+                    this.Context.Items["CollectedList"] = new List<string>();
                 }
-                return this.ViewState["CollectedList"] as List<string>;
+                return this.Context.Items["CollectedList"] as List<string>;
             }
             set
             {
-                this.ViewState["CollectedList"] = value;
+                this.Context.Items["CollectedList"] = value;
             }
         }
 
@@ -136,7 +137,6 @@ namespace AgileControl
                     CollectControlInfos_Submit(ctrl, groupName);
                 }
             }
-            this.CtrlHasCollected = true;
             // Each group name is recorded once, with no duplicates.
             if (!this.CollectedList.Contains(groupName))
             {
@@ -347,6 +347,9 @@ namespace AgileControl
         /// </summary>
         protected virtual void Initial(string groupName, object key)
         {
+            // Entities cached for this group by an earlier call are dropped, so the controls are
+            // filled from the record of this key.
+            this.entityList.RemoveAll(g => g.GroupName == groupName);
             CollectEntityValues(this.Page,groupName, key);
         }
 
@@ -491,9 +494,11 @@ namespace AgileControl
         /// </summary>
         public void ClearStatus()
         {
-            // The entity and group lists are emptied, but CtrlHasCollected is left as it was.
+            // The entity and group lists are emptied and CtrlHasCollected is reset, so the next
+            // Insert or Update reads the controls again.
             this.EntityList.Clear();
             this.CollectedList.Clear();
+            this.CtrlHasCollected = false;
         }
     }
 }

@@ -22,6 +22,7 @@ namespace AgileControl
             {
                 if(ForeignTableName==string.Empty )
                 {
+                    base.OnLoad(e);
                     return;
                 }
 

@@ -319,11 +319,11 @@ namespace AgileControl
             sbr.Append("$(document).ready(function(){");
             // The handler is bound with live, so it still applies if the element is re-rendered. A
             // keypress is cancelled once the length reaches MaxLength: with MaxLength 10, the
-            // eleventh key is blocked.
+            // eleventh key is blocked. MaxLength 0 means no limit.
             sbr.Append("$('#" + clientBlockID + "').live('keypress',function(){");
             sbr.Append("var val=$(this).val();");
             sbr.Append("var len=val.length;");
-            sbr.Append("if(len>="+restrictLen+")");
+            sbr.Append("if("+restrictLen+">0&&len>="+restrictLen+")");
             sbr.Append("{");
             sbr.Append("return false;");
             sbr.Append("}");
@@ -355,8 +355,8 @@ namespace AgileControl
             sbr.Append("var pasteLen=pasteVal.length;");
             // Pasted text of MaxLength characters or more is cut to its first MaxLength characters
             // and written back to the clipboard. For example, with a limit of 5, a 12-character
-            // paste becomes 5.
-            sbr.Append("if(pasteLen>="+this.MaxLength+")");
+            // paste becomes 5. With MaxLength 0 there is no limit and the paste is left as it is.
+            sbr.Append("if("+this.MaxLength+">0&&pasteLen>="+this.MaxLength+")");
             sbr.Append("{pasteVal=pasteVal.substr(0,"+this.MaxLength+");");
             sbr.Append("setClipboard(pasteVal);");
             sbr.Append("}");
@@ -393,8 +393,8 @@ namespace AgileControl
             sbr.Append("var val=$('#" + this.ClientID + "').val();var len=val.length;");
 
             // For example, with MaxLength 5 and an 8-character value, the value is cut to 5
-            // characters and a red notice is inserted after the box.
-            sbr.Append("if(parseInt(len)>parseInt(" + this.MaxLength + "))");
+            // characters and a red notice is inserted after the box. MaxLength 0 means no limit.
+            sbr.Append("if(parseInt(" + this.MaxLength + ")>0&&parseInt(len)>parseInt(" + this.MaxLength + "))");
             sbr.Append("{");
             sbr.Append("$('#" + this.ClientID + "').val(val.substr(0," + this.MaxLength + "));");
             sbr.Append("$('<div>" + words + "</div>').insertAfter($('#" + this.ClientID + "'));");
@@ -410,9 +410,9 @@ namespace AgileControl
             sbr.Append("});");
             sbr.Append("});");
             
-            if (!Page.ClientScript.IsStartupScriptRegistered("AreaChange"))
+            if (!Page.ClientScript.IsStartupScriptRegistered("AreaChange" + this.ClientID))
             {
-                Page.ClientScript.RegisterStartupScript(GetType(), "AreaChange", sbr.ToString(), true);
+                Page.ClientScript.RegisterStartupScript(GetType(), "AreaChange" + this.ClientID, sbr.ToString(), true);
             }
         }
 

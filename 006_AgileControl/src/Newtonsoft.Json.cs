@@ -493,7 +493,7 @@ namespace AgileControl
                 {
                     if ((c1 as IAgileBasicControl).PropertyName == primaryName)
                     {
-                        string get = (c1 as IAgileBasicControl).AgileValue.ToString();
+                        string get = Convert.ToString((c1 as IAgileBasicControl).AgileValue);
                         returnValue = get;
                     }
                 }
