@@ -24,6 +24,38 @@ namespace Tests
         }
 
         [Fact]
+        public void EncryptionWithAnEncodingRoundTrips()
+        {
+            var secret = PubFunc.Encrypt("订单 A&B", "key", System.Text.Encoding.Unicode);
+            Assert.Equal("订单 A&B", PubFunc.Decrypt(secret, "key", System.Text.Encoding.Unicode));
+        }
+
+        [Fact]
+        public void OrderListRanksDescendingValues()
+        {
+            var t = new DataTable { Columns = { { "Score", typeof(int) } } };
+            foreach (var v in new[] { 5, 9, 5, 1 }) t.Rows.Add(v);
+            var ranks = PubFunc.OrderList(t, "Score", "desc").Rows.Cast<DataRow>().Select(r => r["OrderList"].ToString());
+            Assert.Equal(new[] { "1", "2", "2", "3" }, ranks);
+        }
+
+        [Fact]
+        public void QueryStringsAreRebuiltEncodedAndRewrittenWithoutEquals()
+        {
+            System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("", "http://localhost/a.aspx", "q=A%26B%3D1+%E8%AE%A2&page=2"), new System.Web.HttpResponse(new System.IO.StringWriter()));
+            try { Assert.Equal("q=A%26B%3d1+%e8%ae%a2&page=3", PubFunc.SetQuery("page", "3")); }
+            finally { System.Web.HttpContext.Current = null; }
+            Assert.Equal("", PubFunc.UrlRewriteQuery(""));
+            Assert.Equal("-id-7-all-", PubFunc.UrlRewriteQuery("id=7&all"));
+        }
+
+        [Fact]
+        public void TheExcelUploadPatternMatchesXlsx()
+        {
+            Assert.Contains(Common.Common.UploadExtension.Excel.Split(';'), p => System.Text.RegularExpressions.Regex.IsMatch("book.xlsx", "^" + System.Text.RegularExpressions.Regex.Escape(p.Trim()).Replace(@"\*", ".*") + "$"));
+        }
+
+        [Fact]
         public void EntityInsertGetUpdateDeleteRoundTrip()
         {
             var created = new Production { Name = "测试产品甲", Code = "T-IDUS-1", Price = 12.5m, IsDeleted = false }.Insert();

@@ -103,7 +103,7 @@ namespace Tests
             {
                 var site = Site.LoggedIn();
                 var page = site.Get("WorkReport/ViewFlow.aspx?id=" + id);
-                foreach (var text in new[] { "查看测试流程", "月报表", "启用", "初审", "终审", "部门负责人总经理" })
+                foreach (var text in new[] { "查看测试流程", "月报表", "启用", "初审", "终审", "部门负责人;总经理" })
                     Assert.Contains(text, page.Html);
 
                 page = site.Post(page, null, null, "imgBtnDelete");
@@ -228,7 +228,7 @@ namespace Tests
                 Assert.Equal(2, steps.Count);
                 Assert.Equal("第一步", steps[0]["ParentStepName"]);
                 Assert.Equal("初审", steps[1]["ParentStepName"]);
-                Assert.Equal("部门负责人总经理", steps[1]["roleNames"]);
+                Assert.Equal("部门负责人;总经理", steps[1]["roleNames"]);
                 Assert.Equal("第2步", steps[1]["StepNO"]);
                 Assert.Empty(new FlowStepProxy().Get(-1).Rows.Cast<DataRow>());
             }

@@ -68,9 +68,9 @@ namespace DataAccess
         {
             // This goes through the entity's GetAll and filters in memory, not in the procedure.
             OrderDetail o = new OrderDetail();
-            // Single throws unless exactly one detail has this OrderId. Zero or several matches
-            // raise InvalidOperationException.
-            return o.GetAll().Where(OrderList => OrderList.OrderId == Id).Single();
+            // First gives the first detail of the order; an order with no detail raises
+            // InvalidOperationException.
+            return o.GetAll().Where(OrderList => OrderList.OrderId == Id).First();
         }
 
 

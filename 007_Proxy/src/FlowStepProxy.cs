@@ -43,10 +43,9 @@ namespace Proxy
                 // Guid.Parse throw.
                 drNew["ParentStepName"] = Guid.Parse(dr["ParentStep"].ToString()) == Guid.Empty ? "第一步" : Bussiness.Get(dr["ParentStep"].ToString()).Rows[0]["StepName"].ToString();
                 drNew["RoleList"] = dr["RoleList"].ToString();
-                // Trimming the trailing ';' keeps Split from yielding an empty last item, so
-                // "1;2;" gives ids 1 and 2; an empty RoleList still yields one empty string and
-                // int.Parse throws.
-                ChildNode = dr["RoleList"].ToString().TrimEnd(';').Split(';');
+                // Empty items are dropped, so "1;2;" gives ids 1 and 2 and an empty RoleList gives
+                // no role names.
+                ChildNode = dr["RoleList"].ToString().Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 drNew["roleNames"] = "";
                 foreach (string str in ChildNode)
                 {
@@ -56,8 +55,8 @@ namespace Proxy
                     }
                     else
                     {
-                        // Names are concatenated with no separator.
-                        drNew["roleNames"] = drNew["roleNames"].ToString() + new Entity.RoleList().GetEntity(int.Parse(str)).Name;
+                        // Names are joined with ';', as the role picker returns them.
+                        drNew["roleNames"] = drNew["roleNames"].ToString() + ";" + new Entity.RoleList().GetEntity(int.Parse(str)).Name;
                     }
                 }
 

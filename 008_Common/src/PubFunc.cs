@@ -106,7 +106,7 @@ public abstract class PubFunc
                     {
                         tempdata = tempdata.Replace("\"", "\"\"");
                     }
-                    if (tempdata.IndexOf(',') > -1)
+                    if (tempdata.IndexOf(',') > -1 || tempdata.IndexOf('"') > -1 || tempdata.IndexOf('\n') > -1)
                     {
                         tempdata = "\"" + tempdata + "\"";
                     }
@@ -144,9 +144,9 @@ public abstract class PubFunc
 
     public static string Encrypt(string original, string key, Encoding encoding)
     {
-        byte[] btKey = Encoding.Default.GetBytes(original);
+        byte[] btKey = encoding.GetBytes(original);
         byte[] btIV = Encoding.Default.GetBytes(key);
-        return encoding.GetString(Encrypt(btKey, btIV));
+        return Convert.ToBase64String(Encrypt(btKey, btIV));
     }
 
     /// <summary>
@@ -367,7 +367,7 @@ public abstract class PubFunc
         {
             double a = double.Parse(Table.Rows[i - 1][OrderField].ToString());
             double b = double.Parse(Table.Rows[i][OrderField].ToString());
-            if (b > a)
+            if (b != a)
             {
                 OrderList++;
 
@@ -457,7 +457,7 @@ public abstract class PubFunc
         for (int QueryIndex = 0; QueryIndex < QueryCollection.Count; QueryIndex++)
         {
             ReturnQuery = Query;
-            Query = ReturnQuery + "&" + QueryCollection.Keys[QueryIndex] + "=" + QueryCollection[QueryIndex];
+            Query = ReturnQuery + "&" + HttpUtility.UrlEncode(QueryCollection.Keys[QueryIndex]) + "=" + HttpUtility.UrlEncode(QueryCollection[QueryIndex]);
         }
         if (Query != null) { Query = Query.Substring(1); }
         return Query;
@@ -476,7 +476,7 @@ public abstract class PubFunc
         for (int QueryIndex = 0; QueryIndex < QueryCollection.Count; QueryIndex++)
         {
             ReturnQuery = Query;
-            Query = ReturnQuery + "&" + QueryCollection.Keys[QueryIndex] + "=" + QueryCollection[QueryIndex];
+            Query = ReturnQuery + "&" + HttpUtility.UrlEncode(QueryCollection.Keys[QueryIndex]) + "=" + HttpUtility.UrlEncode(QueryCollection[QueryIndex]);
         }
         if (Query != null) { Query = Query.Substring(1); }
         return Query;
@@ -499,7 +499,7 @@ public abstract class PubFunc
         for (int QueryIndex = 0; QueryIndex < QueryCollection.Count; QueryIndex++)
         {
             ReturnQuery = Query;
-            Query = ReturnQuery + "&" + QueryCollection.Keys[QueryIndex] + "=" + QueryCollection[QueryIndex];
+            Query = ReturnQuery + "&" + HttpUtility.UrlEncode(QueryCollection.Keys[QueryIndex]) + "=" + HttpUtility.UrlEncode(QueryCollection[QueryIndex]);
         }
         if (Query != null) { Query = Query.Substring(1); }
         return Query;
@@ -521,7 +521,7 @@ public abstract class PubFunc
         for (int QueryIndex = 0; QueryIndex < QueryCollection.Count; QueryIndex++)
         {
             ReturnQuery = Query;
-            Query = ReturnQuery + "&" + QueryCollection.Keys[QueryIndex] + "=" + QueryCollection[QueryIndex];
+            Query = ReturnQuery + "&" + HttpUtility.UrlEncode(QueryCollection.Keys[QueryIndex]) + "=" + HttpUtility.UrlEncode(QueryCollection[QueryIndex]);
         }
         if (Query != null) { Query = Query.Substring(1); }
         return Query;
@@ -546,7 +546,7 @@ public abstract class PubFunc
         for (int QueryIndex = 0; QueryIndex < QueryCollection.Count; QueryIndex++)
         {
             ReturnQuery = Query;
-            Query = ReturnQuery + "&" + QueryCollection.Keys[QueryIndex] + "=" + QueryCollection[QueryIndex];
+            Query = ReturnQuery + "&" + HttpUtility.UrlEncode(QueryCollection.Keys[QueryIndex]) + "=" + HttpUtility.UrlEncode(QueryCollection[QueryIndex]);
         }
         if (Query != null) { Query = Query.Substring(1); }
         return Query;
@@ -564,7 +564,7 @@ public abstract class PubFunc
         for (int QueryIndex = 0; QueryIndex < QueryCollection.Count; QueryIndex++)
         {
             ReturnQuery = Query;
-            Query = ReturnQuery + "&" + QueryCollection.Keys[QueryIndex] + "=" + QueryCollection[QueryIndex];
+            Query = ReturnQuery + "&" + HttpUtility.UrlEncode(QueryCollection.Keys[QueryIndex]) + "=" + HttpUtility.UrlEncode(QueryCollection[QueryIndex]);
         }
         if (Query != null) { Query = Query.Substring(1); }
         return Query;
@@ -629,7 +629,9 @@ public abstract class PubFunc
 
     public static string SaveFile(HttpPostedFile postedfile, string path)
     {
-        string filename = Guid.NewGuid().ToString() + Path.GetExtension(postedfile.FileName);
+        string extension = Path.GetExtension(postedfile.FileName);
+        if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".asax", ".ascx", ".axd", ".svc", ".rem", ".soap", ".master", ".config" }, extension.ToLower()) >= 0) return string.Empty;
+        string filename = Guid.NewGuid().ToString() + extension;
         if (!Directory.Exists(HttpContext.Current.Server.MapPath(path)))
         {
             Directory.CreateDirectory(HttpContext.Current.Server.MapPath(path));
@@ -698,10 +700,10 @@ public abstract class PubFunc
     public static string UrlRewriteQuery(string strQuery)
     {
         string returnQuery = "";
-        foreach (string querystring in strQuery.Split('&'))
+        foreach (string querystring in strQuery.Split(new char[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
         {
             string[] strArray = querystring.Split('=');
-            returnQuery += "-" + strArray[0] + "-" + strArray[1];
+            returnQuery += "-" + strArray[0] + "-" + (strArray.Length > 1 ? strArray[1] : "");
         }
         return returnQuery;
     }

@@ -78,7 +78,7 @@ namespace Common
         public class UploadExtension
         { 
             public static string Image= "*.gif; *.jpg; *.png";
-            public static string Excel = "*.xls;.xlsx"; 
+            public static string Excel = "*.xls;*.xlsx"; 
         }
 
         //客户关系管理公共方法
