@@ -135,7 +135,7 @@ namespace Tests
         public void CustomerIsViewedEditedAndDeletedOnlyWhenUnused()
         {
             int user = User("t-cus-edit");
-            int id = Customer("T-CUS-E");
+            int id = Customer("T-CUS-E"), other = Customer("T-CUS-E2");
             try
             {
                 Db.Exec("update Customer set ParentType=101, Province='440000', CreatedTime='2020-01-02' where Id=@p0", id);
@@ -148,6 +148,9 @@ namespace Tests
 
                 var edit = site.Get("Customer/UpdateCustomer.aspx?id=" + id);
                 Assert.Equal("101", edit.Field("ddlParentType"));
+                // A refused save keeps the favourites and shares that a change of salesman drops.
+                Assert.Contains("已有此客户编号！", site.Post(edit, null, V("txtCode", "T-CUS-E2", "hfSalesMan", user.ToString()), "imgBtnSave").Alerts);
+                Assert.Equal(2, Convert.ToInt32(Db.Scalar("select (select count(*) from Favourite where CustomerId=@p0) + (select count(*) from Share where Customer=@p0)", id)));
                 var saved = site.Post(edit, null, V("txtName", "客户T-CUS-E改", "hfSalesMan", user.ToString(), "txtAreaDescription", ""), "imgBtnSave");
                 Assert.Contains("修改成功！", saved.Alerts);
                 Assert.Equal(user, Convert.ToInt32(Db.Scalar("select SalesMan from Customer where Id=@p0 and Name='客户T-CUS-E改' and CreatedTime='2020-01-02'", id)));
@@ -161,7 +164,7 @@ namespace Tests
             }
             finally
             {
-                Drop(new[] { id }, user);
+                Drop(new[] { id, other }, user);
             }
         }
 
@@ -262,6 +265,7 @@ namespace Tests
                 Assert.Contains("删除成功！", site.Post(page, "Grid_File$ctl02$lbtnDelete").Alerts);
                 Assert.Null(Db.Scalar("select Id from Attachment where CustomerId=@p0", id));
                 Assert.False(File.Exists(path));
+                Assert.Contains("附件添加成功", site.PostFile(page, "Btn_Up", "File_Up", "说明", "无扩展名").Alerts);
             }
             finally
             {

@@ -24,7 +24,12 @@ namespace CRM
             arg = arg.ToLower();
             if (arg.ToLower().Contains("usersession"))
             {
-                custom = custom + "uid:" + base.Request.Cookies["crmLogin"].Value;
+                // The login cookie is set by the client, so it is paired with the session cookie,
+                // which the server issues; a request without either shares the anonymous entry.
+                HttpCookie loginCookie = context.Request.Cookies["crmLogin"];
+                HttpCookie sessionCookie = context.Request.Cookies["ASP.NET_SessionId"];
+                if (loginCookie != null && sessionCookie != null)
+                    custom = custom + "uid:" + loginCookie.Value + ":" + sessionCookie.Value;
             }
             return custom;
         }

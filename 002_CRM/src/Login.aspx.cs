@@ -25,6 +25,7 @@ namespace CRM
                 {
                     HttpCookie loginCookie = Request.Cookies["crmLogin"];
                     loginCookie.Value = "";
+                    Response.Cookies.Add(loginCookie);
                 }
                 catch
                 {

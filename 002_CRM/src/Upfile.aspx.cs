@@ -18,7 +18,7 @@ namespace CRM
             {
                 if (Request.QueryString["cstId"] != null)
                 {
-                    lblCustomerId.Text = Request.QueryString["cstId"].ToString();
+                    lblCustomerId.Text = HttpUtility.HtmlEncode(Request.QueryString["cstId"].ToString());
                     this.ViewState["CustomerId"] = Request.QueryString["cstId"].ToString();
                     this.Bind(this.ViewState["CustomerId"].ToString());
                 }
@@ -47,7 +47,12 @@ namespace CRM
             try
             {
                 this.ViewState["FileName"] = File_Up.PostedFile.FileName.ToString();
-                string Extension = File_Up.PostedFile.FileName.Substring(File_Up.PostedFile.FileName.LastIndexOf("."));
+                string Extension = System.IO.Path.GetExtension(File_Up.PostedFile.FileName);
+                if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".asax", ".ascx", ".axd", ".svc", ".rem", ".soap", ".master", ".config" }, Extension.ToLower()) >= 0)
+                {
+                    PubFunc.RunScript(this, "alert('不能上传此类型的文件')", 1);
+                    return;
+                }
                 string FilenameGUID = System.Guid.NewGuid().ToString() + Extension;
                 string path = Server.MapPath("UploadFiles/final/Attachment/" + FilenameGUID);
                 File_Up.SaveAs(path);
@@ -79,7 +84,7 @@ namespace CRM
         }
         protected void Btn_Chanage_Click(object sender,EventArgs e)
         {
-            if (this.ViewState["path"].ToString() == "")
+            if (Convert.ToString(this.ViewState["path"]) != "")
             {
                 string path = this.ViewState["path"].ToString();
                 System.IO.File.Delete(path);

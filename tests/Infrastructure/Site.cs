@@ -54,6 +54,8 @@ namespace Tests.Infrastructure
 
         public Page Get(string url) => Send(new Uri(Root, url), "GET", null, null);
 
+        public string Cookie(string name) => cookies.GetCookies(Root)[name]?.Value;
+
         /// <summary>
         /// Posts the page's form back: every field keeps its value unless given in values; eventTarget
         /// is a control raising a postback (__doPostBack), button the name of a submit or image button.

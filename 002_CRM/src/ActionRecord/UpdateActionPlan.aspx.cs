@@ -90,9 +90,9 @@ namespace CRM.ActionRecord
                 {
                     Update();
                     if (Request.QueryString["cstId"] != null)
-                        PubFunc.RunScript(this, "alert('" + Resourse.Message.UpdateMsg + "');Redirect('ViewActionPlan.aspx?id=" + Request.QueryString["id"] + "&cstId=" + Request.QueryString["cstId"] + "')", 2);
+                        PubFunc.RunScript(this, "alert('" + Resourse.Message.UpdateMsg + "');Redirect('ViewActionPlan.aspx?id=" + HttpUtility.JavaScriptStringEncode(Request.QueryString["id"]) + "&cstId=" + HttpUtility.JavaScriptStringEncode(Request.QueryString["cstId"]) + "')", 2);
                     else
-                        PubFunc.RunScript(this, "alert('" + Resourse.Message.UpdateMsg + "');Redirect('ViewActionPlan.aspx?id=" + Request.QueryString["id"] + "')", 2);
+                        PubFunc.RunScript(this, "alert('" + Resourse.Message.UpdateMsg + "');Redirect('ViewActionPlan.aspx?id=" + HttpUtility.JavaScriptStringEncode(Request.QueryString["id"]) + "')", 2);
                 }
             }
             catch
@@ -105,9 +105,9 @@ namespace CRM.ActionRecord
         protected void imgBtnBack_Click(object sender, ImageClickEventArgs e)
         {
             if (Request.QueryString["cstId"] != null)
-                PubFunc.RunScript(this, "Redirect('ViewActionPlan.aspx?id=" + Request.QueryString["id"] + "&cstId=" + Request.QueryString["cstId"] + "')");
+                PubFunc.RunScript(this, "Redirect('ViewActionPlan.aspx?id=" + HttpUtility.JavaScriptStringEncode(Request.QueryString["id"]) + "&cstId=" + HttpUtility.JavaScriptStringEncode(Request.QueryString["cstId"]) + "')");
             else
-                PubFunc.RunScript(this, "Redirect('ViewActionPlan.aspx?id=" + Request.QueryString["id"] + "')");
+                PubFunc.RunScript(this, "Redirect('ViewActionPlan.aspx?id=" + HttpUtility.JavaScriptStringEncode(Request.QueryString["id"]) + "')");
         }
         #endregion
         protected void btnBindLinkMan_Click(object sender, EventArgs e)

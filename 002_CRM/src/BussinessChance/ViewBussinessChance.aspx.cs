@@ -100,7 +100,7 @@ namespace CRM.BussinessChance
 
                 if (Request.QueryString["cstId"] != null && Request.QueryString["type"] != null && Request.QueryString["type"].ToString() == "s")
                 {
-                    PubFunc.RunScript(this, "alert('" + Message.DeleteMsg + "');" + "Redirect('" + "BuessinessChanceList.aspx?cstId=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Request.QueryString["cstId"])) + "&type=" + Request.QueryString["type"].ToString() + "');");
+                    PubFunc.RunScript(this, "alert('" + Message.DeleteMsg + "');" + "Redirect('" + "BuessinessChanceList.aspx?cstId=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Request.QueryString["cstId"])) + "&type=" + HttpUtility.JavaScriptStringEncode(Request.QueryString["type"].ToString()) + "');");
                 }
                 else if (Request.QueryString["cstId"] != null)
                 {

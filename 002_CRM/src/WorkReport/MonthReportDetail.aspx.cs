@@ -64,7 +64,7 @@ namespace CRM.WorkReport
                 Task task = new Task();
                 MonthlyReportDetail rpt = new MonthlyReportDetail();
 
-                rpt.UserId = Convert.ToInt32(hfUserId.Value);
+                rpt.UserId = ((SysUser)Session[System.Configuration.ConfigurationManager.AppSettings["LoginSessionName"].ToString()]).Id;
                 rpt.TechStudy = txtAreaTechStudy.Text.Trim();
                 rpt.BizStudy = txtAreaBizStudy.Text;
                 rpt.CstDev = txtAreaCstDev.Text;
@@ -76,12 +76,6 @@ namespace CRM.WorkReport
                 Dictionary dic = dicPro.Bussiness.GetDictionaryByName("已提交");
                 rpt.Status = dic.Id;
 
-                if (Request.QueryString["TaskId"] != null)
-                {
-                    task.Id = Convert.ToInt32(Request.QueryString["TaskId"]);
-                    task.Delete();
-                }
-
                 if (Request.QueryString["UserId"] != null)
                 {
                     rpt.Insert();
@@ -89,7 +83,14 @@ namespace CRM.WorkReport
                 else if (Request.QueryString["Id"] != null)
                 {
                     rpt.Id = Convert.ToInt32(Request.QueryString["Id"]);
+                    if (new MonthlyReportDetail().GetEntity(rpt.Id).UserId != rpt.UserId) throw new UnauthorizedAccessException();
                     rpt.Update();
+                }
+
+                if (Request.QueryString["TaskId"] != null)
+                {
+                    task.Id = Convert.ToInt32(Request.QueryString["TaskId"]);
+                    task.Delete();
                 }
 
                 PubFunc.RunScript(this, "alert('提交成功!');Redirect('MyTask.aspx');", 2);

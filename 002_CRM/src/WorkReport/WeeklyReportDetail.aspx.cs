@@ -53,7 +53,7 @@ namespace CRM.WorkReport
             {
                 Entity.Task task = new Entity.Task();
                 Entity.WeeklyReportDetail rptDetail = new Entity.WeeklyReportDetail();
-                rptDetail.UserId = Convert.ToInt32(hfUserId.Value);
+                rptDetail.UserId = ((Entity.SysUser)Session[System.Configuration.ConfigurationManager.AppSettings["LoginSessionName"].ToString()]).Id;
                 rptDetail.TechStudy = txtAreaTechStudy.Text.Trim();
                 rptDetail.BizStudy = txtAreaBizStudy.Text;
                 rptDetail.CstDev = txtAreaCstDev.Text;
@@ -65,13 +65,6 @@ namespace CRM.WorkReport
                 Entity.Dictionary rd = proxy.Bussiness.GetDictionaryByName("已提交");
                 rptDetail.Status = rd.Id;
 
-                // 如果是从我的任务管理列表过来的
-                if (Request.QueryString["TaskId"] != null)
-                {
-                    task.Id = Convert.ToInt32(Request.QueryString["TaskId"]);
-                    task.Delete();
-                }
-
                 if (Request.QueryString["UserId"] != null)
                 {
                     rptDetail.Insert();
@@ -79,7 +72,15 @@ namespace CRM.WorkReport
                 else if (Request.QueryString["Id"] != null)
                 {
                     rptDetail.Id = Convert.ToInt32(Request.QueryString["Id"]);
+                    if (new Entity.WeeklyReportDetail().GetEntity(rptDetail.Id).UserId != rptDetail.UserId) throw new UnauthorizedAccessException();
                     rptDetail.Update();
+                }
+
+                // 如果是从我的任务管理列表过来的
+                if (Request.QueryString["TaskId"] != null)
+                {
+                    task.Id = Convert.ToInt32(Request.QueryString["TaskId"]);
+                    task.Delete();
                 }
 
                 PubFunc.RunScript(this, "alert('提交成功!');Redirect('MyTask.aspx');", 2);
