@@ -58,7 +58,10 @@ namespace Tests
             var (customer, contact) = ActionTests.Customer("T-CARE-J");
             try
             {
+                // An active user whose deleted flag is stored as false saves as one whose flag is empty.
+                Db.Exec("update SysUser set IsDeleted=0 where Id=1");
                 var site = Site.LoggedIn();
+                Db.Exec("update SysUser set IsDeleted=NULL where Id=1");
                 var add = site.Get("CarePlan/AddCarePlan.aspx?cstId=" + customer);
                 var values = new Dictionary<string, string> { { "txtTopic", "测试关怀甲" }, { "hfLinkManId", contact.ToString() }, { "txtPlanStart", "2031-04-01" } };
                 Assert.Contains("请选择联系方式！", site.Post(add, null, values, "imgBtnSave").Alerts);

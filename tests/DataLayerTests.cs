@@ -106,6 +106,11 @@ namespace Tests
             Assert.ThrowsAny<Exception>(() => new RoleList { Name = new string('角', 300) }.Insert());
             Assert.Equal(before, new RoleList().GetAll().Count);
             Assert.ThrowsAny<Exception>(() => new RoleList().GetEntity(-1));
+            // A failing update is not taken for a saved one.
+            var role = new RoleList { Name = "失败测试角色" }.Insert();
+            role.Name = new string('角', 300);
+            try { Assert.ThrowsAny<SqlException>(() => role.Update()); }
+            finally { role.Delete(); }
         }
     }
 }

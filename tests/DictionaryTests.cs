@@ -26,6 +26,9 @@ namespace Tests
             try
             {
                 var page = site.Get("CFG/TreeDictionary.aspx");
+                var entries = Db.Scalar("select count(*) from Dictionary");
+                Assert.Contains("不能删除根节点！", site.Post(page, null, null, "imgBtnDelete").Alerts);
+                Assert.Equal(entries, Db.Scalar("select count(*) from Dictionary"));
                 var node = Regex.Match(page.Html, "__doPostBack\\(&#39;tvDictionary&#39;,&#39;(sel\\|[\\d_]+)&#39;\\)\">报表类型</a>").Groups[1].Value;
                 page = site.Post(page, "tvDictionary", null, null, node);
                 page = site.Post(page, null, null, "imgBtnAdd");

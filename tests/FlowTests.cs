@@ -72,10 +72,10 @@ namespace Tests
             {
                 var site = Site.LoggedIn();
                 var page = site.Get("WorkReport/AddFlow.aspx");
-                foreach (var step in new[] { new[] { "主管审批", "2;", "部门负责人" }, new[] { "经理审批", "3;", "总经理" }, new[] { "多余步骤", "3;", "总经理" } })
+                foreach (var step in new[] { new[] { "主管审批", "2;", "部门负责人" }, new[] { "多余步骤", "3;", "总经理" }, new[] { "经理审批", "3;", "总经理" } })
                     page = site.Post(page, null, new Dictionary<string, string> { { "txtStepName", step[0] }, { "hfRoleList", step[1] }, { "txtRoleList", step[2] } }, "BtnAddStep");
                 Assert.Contains("多余步骤", page.Html);
-                page = site.Post(page, "GridFlowStep", null, null, "Delete$2");
+                page = site.Post(page, "GridFlowStep", null, null, "Delete$1");
                 Assert.DoesNotContain("多余步骤", page.Html);
 
                 page = site.Post(page, null, new Dictionary<string, string> { { "txtFlowName", "新增测试流程" }, { "txtStepNum", "2" }, { "ddlForRptType", "432" } }, "imgBtnSave");
@@ -146,6 +146,13 @@ namespace Tests
                 Assert.Equal("初审", steps[0]["StepName"]);
                 Assert.Equal("总经理终审", steps[1]["StepName"]);
                 Assert.Equal("3;", steps[1]["RoleList"]);
+
+                // A deleted step is removed on save, and the step after it takes its parent.
+                page = site.Post(site.Get("WorkReport/UpdateFlow.aspx?Id=" + id), "GridFlowStep", null, null, "Delete$0");
+                site.Post(page, null, null, "imgBtnSave");
+                steps = Db.Table("select StepName, ParentStep from FlowStep where FlowId=@p0", id).Rows;
+                Assert.Equal(1, steps.Count);
+                Assert.Equal(First, steps[0]["ParentStep"]);
             }
             finally
             {

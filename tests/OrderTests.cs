@@ -159,6 +159,19 @@ namespace Tests
                 site.Post(edit, null, texts, "imgBtnSave");
                 Assert.Equal(2, Convert.ToInt32(Db.Scalar("select count(*) from OrderDetail where OrderId=@p0", id)));
                 Assert.Equal(70m, Convert.ToDecimal(Db.Scalar("select OrderAmount from OrderList where Id=@p0", id)));
+
+                // A save that deletes one line keeps the quantity changed on another.
+                edit = site.Get("Order/UpdateOrder.aspx?id=" + id);
+                edit = site.Post(edit, "GridOrderDetail", texts, null, "Delete$0");
+                edit = site.Post(edit, Line(edit, 0, "txtNumber"), new Dictionary<string, string>(texts) { { Line(edit, 0, "txtNumber"), "5" } });
+                site.Post(edit, null, texts, "imgBtnSave");
+                Assert.Equal("5", string.Join(",", Db.Table("select Number from OrderDetail where OrderId=@p0", id).Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString())));
+
+                // An order left without lines takes a new product.
+                Db.Exec("delete from OrderDetail where OrderId=@p0", id);
+                edit = site.Post(site.Get("Order/UpdateOrder.aspx?id=" + id), null, new Dictionary<string, string>(texts) { { "hfOrder", d.product1.ToString() } }, "BtnAddOrder");
+                site.Post(edit, null, texts, "imgBtnSave");
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from OrderDetail where OrderId=@p0", id)));
             }
             finally
             {

@@ -79,6 +79,9 @@ namespace Tests
                 Assert.Contains("ViewSaleperson.aspx?id=" + id, site.Post(edit, null, new Dictionary<string, string> { { "txtMobile", "13900000000" } }, "imgBtnSave").Redirects);
                 Assert.Equal("13900000000", Db.Scalar("select Mobile from SysUser where Id=@p0", id));
                 Assert.Equal("440305", Db.Scalar("select District from SysUser where Id=@p0", id));
+                edit = site.Get("Sales/UpdateSalePerson.aspx?ID=" + id);
+                site.Post(edit, null, new Dictionary<string, string> { { "ddlDistrict", "440304" }, { "Uploader1$hfFiles", ProductionTests.Upload("t-sales-e2.gif") } }, "imgBtnSave");
+                Assert.Equal("440304", Db.Scalar("select District from SysUser where Id=@p0", id));
 
                 var own = Site.LoggedIn("t-sales-e", InitialPassword());
                 var profile = own.Get("Sales/UpdateSalePerson.aspx?ID=" + id + "&type=uv");

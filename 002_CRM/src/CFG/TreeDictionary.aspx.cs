@@ -134,6 +134,12 @@ namespace CRM.CFG
 
         protected void imgBtnDelete_Click(object sender, ImageClickEventArgs e)
         {
+            // The root is no entry of its own: deleting it would take every entry with it.
+            if (this.tvDictionary.SelectedNode.Parent == null)
+            {
+                PubFunc.RunScript(this, "alert('不能删除根节点！');");
+                return;
+            }
             view.Style["display"] = "none";
             update.Style["display"] = "none";
             add.Style["display"] = "none";

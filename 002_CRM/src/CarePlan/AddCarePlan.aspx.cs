@@ -18,7 +18,7 @@ namespace CRM.CarePlan
                 
                 string LoginSessionName = ConfigurationManager.AppSettings["LoginSessionName"].ToString();
                 SysUser su = Session[LoginSessionName] as SysUser;
-                bool IsDeleted = su.IsDeleted.HasValue;
+                bool IsDeleted = su.IsDeleted == true;
                 if (!IsDeleted)
                 {                                      
                     this.txtChargePerson.Text = su.Name;
@@ -62,7 +62,7 @@ namespace CRM.CarePlan
         {
             string LoginSessionName = ConfigurationManager.AppSettings["LoginSessionName"].ToString();
             SysUser su = Session[LoginSessionName] as SysUser;
-            bool IsDeleted = su.IsDeleted.HasValue;
+            bool IsDeleted = su.IsDeleted == true;
             if (IsDeleted)
                 return;
             if (this.ddlLinkway.Text.Trim() == "")

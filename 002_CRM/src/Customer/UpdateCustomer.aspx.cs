@@ -216,13 +216,6 @@ namespace CRM.Customer
                 List<Entity.Customer> shareList = (from r in customer.GetAll() 
                                             where r.Id == Convert.ToInt32(Request.QueryString["id"]) && r.SalesMan != Convert.ToInt32(hfSalesMan.Value) 
                                             select r).ToList<Entity.Customer>();
-                if (shareList.Count > 0)
-                {
-                    CustomerProxy customerProxy = new CustomerProxy();
-                    customerProxy.DelCustomerFavoriteAndShare(1, Request.QueryString["id"]);
-                    customerProxy.DelCustomerFavoriteAndShare(2, Request.QueryString["id"]);
-                }
-
                 if (codeList.Count > 0)
                 {
                     PubFunc.RunScript(this, "alert('已有此客户编号！');", 2);
@@ -239,6 +232,12 @@ namespace CRM.Customer
                     {
                         this.hfSalesMan.Value = "0";
                         base.Update();
+                        if (shareList.Count > 0)
+                        {
+                            CustomerProxy customerProxy = new CustomerProxy();
+                            customerProxy.DelCustomerFavoriteAndShare(1, Request.QueryString["id"]);
+                            customerProxy.DelCustomerFavoriteAndShare(2, Request.QueryString["id"]);
+                        }
                         PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.UpdateMsg + "');Redirect('ViewCustomer.aspx?id=" 
                             + GetScriptId() + "')", 1);
                     }
@@ -251,6 +250,12 @@ namespace CRM.Customer
                         else
                         {
                             base.Update();
+                            if (shareList.Count > 0)
+                            {
+                                CustomerProxy customerProxy = new CustomerProxy();
+                                customerProxy.DelCustomerFavoriteAndShare(1, Request.QueryString["id"]);
+                                customerProxy.DelCustomerFavoriteAndShare(2, Request.QueryString["id"]);
+                            }
                             PubFunc.RunScript(this, "alert('" + CRM.Resourse.Message.UpdateMsg + "');Redirect('ViewCustomer.aspx?id=" 
                                 + GetScriptId() + "')", 1);
                         }

@@ -30,7 +30,7 @@ namespace CRM.Order
             {
                 string loginSessionName = ConfigurationManager.AppSettings["LoginSessionName"].ToString();
                 SysUser user = Session[loginSessionName] as SysUser;
-                if (!user.IsDeleted.HasValue)
+                if (user.IsDeleted != true)
                 {
                     txtSalesman.Text = user.Name;
                     hfSalesman.Value = user.Id.ToString();

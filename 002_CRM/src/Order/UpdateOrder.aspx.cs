@@ -127,7 +127,8 @@ namespace CRM.Order
                      string ProductionName = d.Rows[i][7].ToString();
                      string Price = d.Rows[i][3].ToString();
                      string SalePrice = d.Rows[i][4].ToString();
-                     string Number = d.Rows[i][5].ToString(); ;
+                     string Number = d.Rows[i][5].ToString();
+                     if (Number == "") Number = "1";
                      hfTable.Value = Price;
                     //绑定表格
                      if (ViewState["Table"] == null)
@@ -137,19 +138,30 @@ namespace CRM.Order
                      else
                      {
                          DataTable dt = (DataTable)ViewState["Table"];
-                         DataRow dr = dt.NewRow();
-                         dr["id"] = id;
-                         dr["OrderListId"] = OrderListId;
-                         dr["ProductionId"] = orderId;
-                         dr["ProductionName"] = ProductionName;
-                         dr["Price"] = Price;
-                         dr["SalePrice"] = SalePrice;
-                         dr["Number"] = Number;
-                         dr["AllPrice"] = Convert.ToDouble(SalePrice) * Convert.ToDouble(Number);
-                         dt.Rows.Add(dr);
-                         dt.AcceptChanges();
-                         ViewState["Table"] = dt;
-                         paging.InitPageControl(GridOrderDetail, dt, true);
+                         DataRow[] had = dt.Select("id = '" + id + "'");
+                         if (had.Length > 0)
+                         {
+                             //保存前重绑时，表格中已有的明细不再追加，按表格中的值计算总价
+                             SalePrice = had[0]["SalePrice"].ToString();
+                             Number = had[0]["Number"].ToString();
+                             paging.InitPageControl(GridOrderDetail, dt, true);
+                         }
+                         else
+                         {
+                             DataRow dr = dt.NewRow();
+                             dr["id"] = id;
+                             dr["OrderListId"] = OrderListId;
+                             dr["ProductionId"] = orderId;
+                             dr["ProductionName"] = ProductionName;
+                             dr["Price"] = Price;
+                             dr["SalePrice"] = SalePrice;
+                             dr["Number"] = Number;
+                             dr["AllPrice"] = Convert.ToDouble(SalePrice) * Convert.ToDouble(Number);
+                             dt.Rows.Add(dr);
+                             dt.AcceptChanges();
+                             ViewState["Table"] = dt;
+                             paging.InitPageControl(GridOrderDetail, dt, true);
+                         }
                      }
 
                             sum = sum + Convert.ToDecimal(SalePrice) * Convert.ToDecimal(Number);
@@ -206,6 +218,11 @@ namespace CRM.Order
                         }
                         paging.InitPageControl(GridOrderDetail, dt, true);
                     }
+                    else
+                    {
+                        CreateDataTable(0, OrderListId, orderId, ProductionName, Price, SalePrice, Number);
+                        sum = Convert.ToDecimal(SalePrice);
+                    }
                     GridOrderDetail.DataBind();
                 }
 
@@ -249,7 +266,7 @@ namespace CRM.Order
             {
                 dr["Number"] = "1";
             }
-            dr["AllPrice"] = Convert.ToDouble(SalePrice) * Convert.ToDouble(Number);
+            dr["AllPrice"] = Convert.ToDouble(SalePrice) * Convert.ToDouble(dr["Number"]);
             dt.Rows.Add(dr);
             dt.AcceptChanges();
             ViewState["Table"] = dt;

@@ -222,8 +222,17 @@ namespace CRM.Sales
             }
             else
             {
-                // A new upload replaces the stored photo name before saving.
+                // A new upload replaces the stored photo name before saving; a picked region is
+                // copied into the hidden fields as when no file is uploaded.
                 this.lblPhoto.Text = uploadStrBack;
+                if (this.ddlCity.SelectedValue != "")
+                {
+                    if (this.ddlProvince.SelectedValue != "")
+                        this.hfProvince.Value = this.ddlProvince.SelectedValue;
+                    this.hfCity.Value = this.ddlCity.SelectedValue;
+                    if (this.ddlDistrict.SelectedValue != "")
+                        this.hfDistrict.Value = this.ddlDistrict.SelectedValue;
+                }
                 this.hfDistrict.Value = this.hfDistrict.Value;
                 base.Update();
 

@@ -11,10 +11,10 @@ namespace CRM.WorkReport
 {
     public partial class AddFlow : AgileControl.AgilePage
     {
-        #region static variates
-        protected static int stepNo;  // 流程序列号
-        protected static int editRowIndex;  // 当前行
-        protected static string[] parentStep; //父步骤ID,步骤名
+        #region variates (kept in the page's ViewState, one set per user)
+        protected int stepNo { get { return ViewState["stepNo"] == null ? 0 : (int)ViewState["stepNo"]; } set { ViewState["stepNo"] = value; } }  // 流程序列号
+        protected int editRowIndex { get { return ViewState["editRowIndex"] == null ? 0 : (int)ViewState["editRowIndex"]; } set { ViewState["editRowIndex"] = value; } }  // 当前行
+        protected string[] parentStep { get { return ViewState["parentStep"] as string[]; } set { ViewState["parentStep"] = value; } } //父步骤ID,步骤名
         #endregion
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -205,7 +205,20 @@ namespace CRM.WorkReport
                 DataTable dt = (DataTable)ViewState["StepDt"];
                 if (e.RowIndex > -1)
                 {
+                    // 后一步骤改接在被删步骤的父步骤后；删的是最后一步时，新加的步骤接在它的父步骤后
+                    DataRow removed = dt.Rows[e.RowIndex];
+                    if (e.RowIndex + 1 < dt.Rows.Count)
+                    {
+                        dt.Rows[e.RowIndex + 1]["ParentStep"] = removed["ParentStep"];
+                        dt.Rows[e.RowIndex + 1]["ParentStepName"] = removed["ParentStepName"];
+                    }
+                    else
+                    {
+                        parentStep = new string[] { removed["ParentStep"].ToString(), removed["ParentStepName"].ToString() };
+                    }
                     dt.Rows.RemoveAt(e.RowIndex);
+                    stepNo = dt.Rows.Count;
+                    for (int i = 0; i < dt.Rows.Count; i++) dt.Rows[i]["StepNO"] = "第" + (i + 1) + "步";
                 }
                 paging.InitPageControl(GridFlowStep, dt, true);
                 GridFlowStep.DataBind();

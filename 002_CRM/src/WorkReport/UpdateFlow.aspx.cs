@@ -15,7 +15,7 @@ namespace CRM.WorkReport
     public partial class UpdateFlow : AgileControl.AgilePage
     {
         protected static int stepNo = 0;
-        protected static int editRowIndex = 0;
+        protected int editRowIndex { get { return ViewState["editRowIndex"] == null ? 0 : (int)ViewState["editRowIndex"]; } set { ViewState["editRowIndex"] = value; } }
         protected static string[] parentStep ;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -90,6 +90,10 @@ namespace CRM.WorkReport
         {
             if (this.ViewState["StepDt"] == null) return;
 
+            foreach (string id in Convert.ToString(ViewState["DeletedSteps"]).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                new FlowStep { Id = int.Parse(id) }.Delete();
+            }
             DataTable dt = this.ViewState["StepDt"] as DataTable;
             foreach (DataRow row in dt.Rows)
             {
@@ -145,6 +149,13 @@ namespace CRM.WorkReport
               //删除
               if (e.RowIndex > -1)
               {
+                  // 保存时删除该步骤；后一步骤改接在被删步骤的父步骤后
+                  ViewState["DeletedSteps"] = ViewState["DeletedSteps"] + dtDrug.Rows[e.RowIndex]["Id"].ToString() + ";";
+                  if (e.RowIndex + 1 < dtDrug.Rows.Count)
+                  {
+                      dtDrug.Rows[e.RowIndex + 1]["ParentStep"] = dtDrug.Rows[e.RowIndex]["ParentStep"];
+                      dtDrug.Rows[e.RowIndex + 1]["ParentStepName"] = dtDrug.Rows[e.RowIndex]["ParentStepName"];
+                  }
                   dtDrug.Rows.RemoveAt(e.RowIndex);
 
               }
