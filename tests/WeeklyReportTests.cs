@@ -188,6 +188,8 @@ namespace Tests
                 Assert.Equal(432, Convert.ToInt32(task["RptType"]));
                 Assert.Equal(77, Convert.ToInt32(task["RptId"]));
                 Assert.Equal(2, Convert.ToInt32(task["WeekNum"]));
+                site.Post(site.Get("WorkReport/ReportAddtask.aspx?id=" + people.Employee + "&RptId=78&startime=2020-02-23&endtime=2020-02-29&Reptype=1"), null, null, "btn_Ok");
+                Assert.Equal(9, Convert.ToInt32(Db.Scalar("select WeekNum from Task where UserId=@p0 and RptId=78", people.Employee)));
 
                 var history = site.Get("WorkReport/FlowHistoryList.aspx");
                 Assert.Equal(200, history.Status);

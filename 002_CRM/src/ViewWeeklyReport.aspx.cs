@@ -305,7 +305,7 @@ public partial class WebForm2 : AgilePage
         int diff = -1 * (dayofweek + 1);
         int dayofyear, week;
 
-        DateTime date = DateTime.Now;
+        DateTime date = dt;
         date = date.AddDays(diff);
 
         dayofyear = date.DayOfYear;

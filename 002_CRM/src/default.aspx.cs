@@ -106,14 +106,14 @@ namespace CRM
 
                 //父权限及其下的子权限
                 var _menus = pParentPowerList.GroupJoin(powerList_Parent, prp => prp, pp => pp.Id, (prp, temp) => new { prp, temp })
-                    .SelectMany(n => n.temp.DefaultIfEmpty(), (n, p) => new { n, p }).Where(r => r.p.PowerType == pagePowerId).
+                    .SelectMany(n => n.temp.DefaultIfEmpty(), (n, p) => new { n, p }).Where(r => r.p != null && r.p.PowerType == pagePowerId).
                     Select(r => new
                     {
                         id = r.p.Id,
                         icon = r.p.IconCss,
                         menuname = r.p.Name,
                         submenu = pIdList.GroupJoin(_powerList, prp => prp, pp => pp.Id, (prp, temp) => new { prp, temp })
-                            .SelectMany(n => n.temp.DefaultIfEmpty(), (n, p) => new { n, p }).Where(sub => sub.p.ParentId == r.p.Id && sub.p.PowerType == pagePowerId)
+                            .SelectMany(n => n.temp.DefaultIfEmpty(), (n, p) => new { n, p }).Where(sub => sub.p != null && sub.p.ParentId == r.p.Id && sub.p.PowerType == pagePowerId)
                             .Select(sub => new
                             {
                                 id = sub.p.Id,

@@ -24,10 +24,10 @@ namespace CRM.Care
         {
             if (Request.QueryString["cstId"] != null)
             {
-                hfCustomer.ID = Request.QueryString["cstId"].ToString();
+                hfCustomer.Value = Request.QueryString["cstId"].ToString();
                 Entity.Customer cs = new Entity.Customer();
                 txtCustomerId.ReadOnly = true;
-                txtCustomerId.Text = (cs.GetEntity(hfCustomer.ID)).Name;
+                txtCustomerId.Text = (cs.GetEntity(hfCustomer.Value)).Name;
                 hfCustomerId.Value = Request.QueryString["cstId"].ToString();
             }
             else

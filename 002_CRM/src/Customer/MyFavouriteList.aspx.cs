@@ -28,6 +28,8 @@ namespace CRM.Customer
                 string LoginSessionName = ConfigurationManager.AppSettings["LoginSessionName"].ToString();
 
                 SysUser su = HttpContext.Current.Session[LoginSessionName] as SysUser;
+                if (su == null)
+                    Response.Redirect("~/Login.aspx?type=ex");
 
                 this.ViewState["UserId"] = su.Id;
                 this.Bind(); 

@@ -89,6 +89,10 @@ namespace CRM.Production
                 {
                     this.Response.Redirect("ProductionList.aspx?type=" + Request.QueryString["type"].ToString());
                 }
+                else
+                {
+                    this.Response.Redirect("ProductionList.aspx");
+                }
             }
             else
             {

@@ -28,8 +28,8 @@ namespace CRM.Report
         protected ReportViewer ReportViewer_Customer;
         protected Button btnShowRpt;
 
-        protected static string type;//客户类型
-        protected static string tN;
+        protected static string type { get { return HttpContext.Current.Session["Report_Customer.type"] as string; } set { HttpContext.Current.Session["Report_Customer.type"] = value; } }//客户类型（每个会话一份）
+        protected static string tN { get { return HttpContext.Current.Session["Report_Customer.tN"] as string; } set { HttpContext.Current.Session["Report_Customer.tN"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
 

@@ -11,8 +11,8 @@ namespace CRM.WorkReport
 {
     public partial class DailyReportCollectList : Page
     {
-        protected static string Date;
-        protected static SysUser user;
+        protected static string Date { get { return System.Web.HttpContext.Current.Session["DailyReportCollectList.Date"] as string; } set { System.Web.HttpContext.Current.Session["DailyReportCollectList.Date"] = value; } }
+        protected static SysUser user { get { return System.Web.HttpContext.Current.Session["DailyReportCollectList.user"] as SysUser; } set { System.Web.HttpContext.Current.Session["DailyReportCollectList.user"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)

@@ -369,7 +369,7 @@ namespace CRM.WorkReport
         {
             int intWeek = Convert.ToInt32(dt.DayOfWeek);
             int i = -1 * (intWeek + 1);
-            DateTime dtWeek = DateTime.Now;//当前时间  
+            DateTime dtWeek = dt;
             dtWeek = dtWeek.AddDays(i);
             int yearInt = dtWeek.DayOfYear;
             int resInt = yearInt / 7;

@@ -45,7 +45,7 @@ namespace CRM.WorkReport
                     DateTime startTime = Convert.ToDateTime(searchDate.ToString("yyyy-MM-dd"));
                     DateTime endTime = Convert.ToDateTime(searchDate.ToString("yyyy-MM-dd"));
                     int day = Convert.ToInt32(Convert.ToDateTime(searchDate.ToString("yyyy-MM-dd")).ToString("dd"));
-                    int intRptType = proxy.Bussiness.GetDictionaryByName("月报表").Id;
+                    int intRptType = proxy.Bussiness.GetDictionaryByName("日报表").Id;
                     string strTypeName = proxy.Bussiness.GetDictionaryByName("日报表").Name;
                     //生成日报表任务
                     RoleList role = new Proxy.RoleListProxy().GetRoleListByName("系统管理员");

@@ -74,7 +74,7 @@ namespace CRM.WorkReport
             int ret, days;
             d = Convert.ToInt32(dt.DayOfWeek);
             l = -1 * (d + 1);
-            DateTime today = DateTime.Now;
+            DateTime today = dt;
             today = today.AddDays(l);
             days = today.DayOfYear;
             ret = days / 7;

@@ -137,7 +137,7 @@ namespace CRM.WorkReport
             int intlastDay = Convert.ToInt32(dt.DayOfWeek);
             int intDay_WeekLast = -1 * (intlastDay + 1);// 向前推到的天数
 
-            var dYear =DateTime.Now;
+            var dYear =dt;
              dYear= dYear.AddDays(intDay_WeekLast);
             int intYear = dYear.DayOfYear;
 

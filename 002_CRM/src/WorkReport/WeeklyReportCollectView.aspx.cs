@@ -57,6 +57,8 @@ namespace CRM.WorkReport
         {
             string linkName = ConfigurationManager.AppSettings["LoginSessionName"].ToString();
             SysUser user = base.Session[linkName] as SysUser;
+            if (user == null)
+                Response.Redirect("~/Login.aspx?type=ex");
             this.Lab_Name.Text = user.Name;
             this.Lab_Role.Text = this.Reportcollect.Reportcollect(4, user.Id.ToString(), "", "", "").Rows[0]["Role"].ToString();
             DataTable dt = this.Reportcollect.Reportcollect(5, id, "", "", "");
