@@ -69,7 +69,7 @@ namespace Tests
             Assert.Contains("登陆时间超时，为保证您帐号安全，请重新登陆！", site.Get("Login.aspx?type=ex").Alerts);
             Assert.Contains("false", site.PageMethod("default.aspx", "IsLoggedIn"));
             Assert.Equal("", site.Cookie("crmLogin"));
-            Assert.Contains("登陆时间超时，为保证您帐号安全，请重新登陆！", new Site().Get("Customer/MyFavouriteList.aspx").Alerts);
+            Assert.Contains("登陆时间超时，为保证您帐号安全，请重新登陆！", new Site().Get("WorkReport/WeeklyReportCollectView.aspx?id=1").Alerts);
         }
 
         [Fact]
