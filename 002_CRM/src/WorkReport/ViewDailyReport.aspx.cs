@@ -84,7 +84,7 @@ namespace CRM.WorkReport
                 Task task = new Task();
                 task.Description = "退回";
                 task.StartDate = task.EndDate = report.Date;
-                task.RptId = new DictionaryProxy().GetDictionaryByName("日报表").Id;
+                task.RptType = new DictionaryProxy().GetDictionaryByName("日报表").Id;
                 task.RptId = report.Id;//文档ID
                 task.Name = DateTime.Parse(report.Date.ToString()).ToString("yyyy-MM-dd") + "日报表";
                 task.UserId = int.Parse(report.userId.ToString());
