@@ -72,7 +72,7 @@ namespace Tests
         {
             using (var people = new ReportPeople("收件"))
             {
-                Db.Exec("insert into Task (Name, StartDate, EndDate, UserId, RptType, RptId) values ('收件测试周报', '2020-01-06', '2020-01-10', @p0, 431, 0)", people.Employee);
+                Db.Exec("insert into Task (Name, StartDate, EndDate, UserId, RptType, RptId) values ('收件测试周报', @p1, @p1, @p0, 431, 0)", people.Employee, ReportPeople.WorkDay().ToString("yyyy-MM-dd"));
                 var inbox = people.Login(people.Employee).Get("WorkReport/MyTask.aspx");
                 Assert.Contains(">收件测试周报</a>", inbox.Html);
                 Assert.Contains(">" + ReportPeople.WorkDay().ToString("yyyy-MM-dd") + "日报</a>", inbox.Html);

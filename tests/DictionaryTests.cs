@@ -91,8 +91,12 @@ namespace Tests
                 Assert.True(InDropDown(site, "框架测试报表"));
 
                 var row = Regex.Matches(page.Html, "&#39;Edit\\$(\\d+)&#39;").Count - 1;
-                page = site.Post(page, "gvDictionay", null, null, "Edit$" + row);
+                // An update with the boxes left as the edit filled them keeps the entry's name.
+                page = site.Post(site.Get("CFG/Rights.aspx?id=" + ReportTypes), "gvDictionay", null, null, "Edit$" + row);
                 var update = Regex.Match(page.Html, "__doPostBack\\(&#39;(gvDictionay\\$ctl\\d+\\$ctl00)&#39;").Groups[1].Value;
+                page = site.Post(page, update);
+                Assert.NotNull(EntryId("框架测试报表"));
+                page = site.Post(page, "gvDictionay", null, null, "Edit$" + row);
                 page = site.Post(page, update, new Dictionary<string, string> { { "txtName", "框架测试改名" } });
                 Assert.Null(EntryId("框架测试报表"));
                 Assert.NotNull(EntryId("框架测试改名"));

@@ -69,6 +69,15 @@ namespace Tests
                 again = site.Post(again, null, new Dictionary<string, string> { { "txtCode", "T-ORD-C-1" }, { "hfOrder", d.product1.ToString() } }, "BtnAddOrder");
                 Assert.Contains("此订单已存在", site.Post(again, null, new Dictionary<string, string> { { "txtAreaProcess", "" }, { "txtAreaSummary", "" } }, "imgBtnSave").Alerts);
                 Assert.Equal(1, Convert.ToInt32(Db.Scalar("select count(*) from OrderList where Code='T-ORD-C-1'")));
+
+                // After a line is deleted every remaining line is saved, more than a page of them too.
+                var big = site.Get("Order/AddOrder.aspx?cstId=" + d.customer);
+                var form = new Dictionary<string, string> { { "txtCode", "T-ORD-C-2" }, { "ddlType", "202" }, { "txtOrderTime", "2031-04-05" }, { "txtAreaProcess", "" }, { "txtAreaSummary", "" } };
+                for (int i = 0; i < 12; i++)
+                    big = site.Post(big, null, new Dictionary<string, string>(form) { { "hfOrder", d.product1.ToString() } }, "BtnAddOrder");
+                big = site.Post(big, "GridOrder", form, null, "Delete$0");
+                Assert.Contains("添加成功", site.Post(big, null, form, "imgBtnSave").Alerts);
+                Assert.Equal(11, Convert.ToInt32(Db.Scalar("select count(*) from OrderDetail where OrderId=(select Id from OrderList where Code='T-ORD-C-2')")));
             }
             finally
             {

@@ -88,6 +88,14 @@ namespace Tests
                 var view = site.Get("WorkReport/" + link);
                 Assert.Contains("<span id=\"lblTechStudy\">本周学习</span>", view.Html);
                 Assert.Contains("<span id=\"lblStatus\">已提交</span>", view.Html);
+
+                // A detail written again after a return keeps the supervisor's comment.
+                Db.Exec("update WeeklyReportDetail set Suggestion='请补充' where UserId=@p0", people.Employee);
+                Task("明细测试周报", people.Employee, 431, report);
+                inbox = site.Get("WorkReport/MyTask.aspx");
+                form = site.Post(inbox, ReportPeople.Link(inbox, "gvTask", "明细测试周报"));
+                Assert.Contains("提交成功!", site.Post(form, null, Areas(names, "补充学习"), "imgBtnSave").Alerts);
+                Assert.Equal("补充学习|请补充", Db.Scalar("select concat(TechStudy, '|', Suggestion) from WeeklyReportDetail where UserId=@p0", people.Employee));
                 Db.Exec("delete from WeeklyReport where Id=@p0", report);
             }
         }

@@ -83,6 +83,9 @@ namespace CRM.CFG
         protected void gvDictionay_RowEditing(object sender, GridViewEditEventArgs e)
         {
             gvDictionay.EditIndex = e.NewEditIndex;
+            //更新时读取上方的名称和描述，先填入该行的值
+            txtName.Text = System.Web.HttpUtility.HtmlDecode(gvDictionay.Rows[e.NewEditIndex].Cells[0].Text).Trim();
+            txtDescription.Text = System.Web.HttpUtility.HtmlDecode(gvDictionay.Rows[e.NewEditIndex].Cells[1].Text).Trim();
             BindGridView();
         }
 

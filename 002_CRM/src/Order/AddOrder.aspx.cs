@@ -210,7 +210,7 @@ namespace CRM.Order
                     double d = Convert.ToDouble(dt.Rows[i]["AllPrice"].ToString());
                     sum = sum + d;
                 }
-                paging.InitPageControl(GridOrder, dt, true);
+                GridOrder.DataSource = dt;
                 GridOrder.DataBind();
             }
             catch (Exception ex)

@@ -83,7 +83,9 @@ namespace CRM.WorkReport
                 else if (Request.QueryString["Id"] != null)
                 {
                     rpt.Id = Convert.ToInt32(Request.QueryString["Id"]);
-                    if (new MonthlyReportDetail().GetEntity(rpt.Id).UserId != rpt.UserId) throw new UnauthorizedAccessException();
+                    MonthlyReportDetail stored = new MonthlyReportDetail().GetEntity(rpt.Id);
+                    if (stored.UserId != rpt.UserId) throw new UnauthorizedAccessException();
+                    rpt.Suggestion = stored.Suggestion;
                     rpt.Update();
                 }
 

@@ -54,7 +54,7 @@ namespace CRM.WorkReport
                         bool bolFlag = true; //开始时间不存在 则添加该任务
                         for (int j = 0; j < dt.Rows.Count; j++)
                         {
-                            if (startTime == Convert.ToDateTime(dt.Rows[j]["StartDate"]))
+                            if (startTime == Convert.ToDateTime(dt.Rows[j]["StartDate"]) && dt.Rows[j]["RptType"].ToString() == intRptType.ToString())
                             {
                                 bolFlag = false;
                             }

@@ -72,7 +72,9 @@ namespace CRM.WorkReport
                 else if (Request.QueryString["Id"] != null)
                 {
                     rptDetail.Id = Convert.ToInt32(Request.QueryString["Id"]);
-                    if (new Entity.WeeklyReportDetail().GetEntity(rptDetail.Id).UserId != rptDetail.UserId) throw new UnauthorizedAccessException();
+                    Entity.WeeklyReportDetail stored = new Entity.WeeklyReportDetail().GetEntity(rptDetail.Id);
+                    if (stored.UserId != rptDetail.UserId) throw new UnauthorizedAccessException();
+                    rptDetail.Suggestion = stored.Suggestion;
                     rptDetail.Update();
                 }
 
