@@ -48,7 +48,7 @@ namespace CRM
             {
                 this.ViewState["FileName"] = File_Up.PostedFile.FileName.ToString();
                 string Extension = System.IO.Path.GetExtension(File_Up.PostedFile.FileName);
-                if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".asax", ".ascx", ".axd", ".svc", ".rem", ".soap", ".master", ".config" }, Extension.ToLower()) >= 0)
+                if (PubFunc.IsServerPage(File_Up.PostedFile.FileName))
                 {
                     PubFunc.RunScript(this, "alert('不能上传此类型的文件')", 1);
                     return;

@@ -622,6 +622,12 @@ public abstract class PubFunc
         AddFirstItem(dropdownlist, "请选择", "");
     }
 
+    /// <summary>True for a file name whose extension the web server runs as a page or handler.</summary>
+    public static bool IsServerPage(string fileName)
+    {
+        return Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".asax", ".ascx", ".axd", ".svc", ".rem", ".soap", ".master", ".config" }, Path.GetExtension(fileName).ToLower()) >= 0;
+    }
+
     public static string SaveFile(FileUpload file, string path)
     {
         return SaveFile(file.PostedFile, path);
@@ -630,7 +636,7 @@ public abstract class PubFunc
     public static string SaveFile(HttpPostedFile postedfile, string path)
     {
         string extension = Path.GetExtension(postedfile.FileName);
-        if (Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".asax", ".ascx", ".axd", ".svc", ".rem", ".soap", ".master", ".config" }, extension.ToLower()) >= 0) return string.Empty;
+        if (IsServerPage(postedfile.FileName)) return string.Empty;
         string filename = Guid.NewGuid().ToString() + extension;
         if (!Directory.Exists(HttpContext.Current.Server.MapPath(path)))
         {

@@ -144,7 +144,6 @@ namespace CRM.Order
                              //保存前重绑时，表格中已有的明细不再追加，按表格中的值计算总价
                              SalePrice = had[0]["SalePrice"].ToString();
                              Number = had[0]["Number"].ToString();
-                             paging.InitPageControl(GridOrderDetail, dt, true);
                          }
                          else
                          {
@@ -160,8 +159,8 @@ namespace CRM.Order
                              dt.Rows.Add(dr);
                              dt.AcceptChanges();
                              ViewState["Table"] = dt;
-                             paging.InitPageControl(GridOrderDetail, dt, true);
                          }
+                         paging.InitPageControl(GridOrderDetail, dt, true);
                      }
 
                             sum = sum + Convert.ToDecimal(SalePrice) * Convert.ToDecimal(Number);

@@ -21,7 +21,7 @@ namespace Uploader
         {
             HttpPostedFile file = context.Request.Files[0];
             string fileName = System.IO.Path.GetFileName(context.Request.Files[0].FileName);
-            if (System.Array.IndexOf(new string[] { ".aspx", ".ashx", ".asmx", ".asax", ".ascx", ".axd", ".svc", ".rem", ".soap", ".master", ".config" }, System.IO.Path.GetExtension(fileName).ToLower()) >= 0)
+            if (PubFunc.IsServerPage(fileName))
                 return;
             file.SaveAs(FileFolder + "/" + fileName);
         }
