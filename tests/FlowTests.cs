@@ -75,8 +75,11 @@ namespace Tests
                 foreach (var step in new[] { new[] { "主管审批", "2;", "部门负责人" }, new[] { "多余步骤", "3;", "总经理" }, new[] { "经理审批", "3;", "总经理" } })
                     page = site.Post(page, null, new Dictionary<string, string> { { "txtStepName", step[0] }, { "hfRoleList", step[1] }, { "txtRoleList", step[2] } }, "BtnAddStep");
                 Assert.Contains("多余步骤", page.Html);
+                // The third step, opened for editing before the second is deleted, takes the edit.
+                page = site.Post(page, null, null, "GridFlowStep$ctl04$EditStep");
                 page = site.Post(page, "GridFlowStep", null, null, "Delete$1");
                 Assert.DoesNotContain("多余步骤", page.Html);
+                page = site.Post(page, null, new Dictionary<string, string> { { "txtStepName", "经理终审" } }, "BtnAddStep");
 
                 page = site.Post(page, null, new Dictionary<string, string> { { "txtFlowName", "新增测试流程" }, { "txtStepNum", "2" }, { "ddlForRptType", "432" } }, "imgBtnSave");
                 Assert.Contains("保存成功!", page.Alerts);
@@ -86,6 +89,7 @@ namespace Tests
                 Assert.Equal(First, steps[0]["ParentStep"]);
                 Assert.Equal(steps[0]["Gid"], steps[1]["ParentStep"]);
                 Assert.Equal("3;", steps[1]["RoleList"]);
+                Assert.Equal("经理终审", steps[1]["StepName"]);
                 Assert.Equal(id, Int(Db.Scalar("select FlowId from WorkReportFlow where FlowType=432")));
             }
             finally
@@ -147,12 +151,16 @@ namespace Tests
                 Assert.Equal("总经理终审", steps[1]["StepName"]);
                 Assert.Equal("3;", steps[1]["RoleList"]);
 
-                // A deleted step is removed on save, and the step after it takes its parent.
-                page = site.Post(site.Get("WorkReport/UpdateFlow.aspx?Id=" + id), "GridFlowStep", null, null, "Delete$0");
+                // A deleted step is removed on save, and the step after it takes its parent;
+                // a step opened for editing before the delete keeps its edit.
+                page = site.Post(site.Get("WorkReport/UpdateFlow.aspx?Id=" + id), null, null, "GridFlowStep$ctl03$EditStep");
+                page = site.Post(page, "GridFlowStep", null, null, "Delete$0");
+                page = site.Post(page, null, new Dictionary<string, string> { { "txtStepName", "删后改名" } }, "BtnAddStep");
                 site.Post(page, null, null, "imgBtnSave");
                 steps = Db.Table("select StepName, ParentStep from FlowStep where FlowId=@p0", id).Rows;
                 Assert.Equal(1, steps.Count);
                 Assert.Equal(First, steps[0]["ParentStep"]);
+                Assert.Equal("删后改名", steps[0]["StepName"]);
             }
             finally
             {

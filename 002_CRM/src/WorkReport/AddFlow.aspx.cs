@@ -216,6 +216,14 @@ namespace CRM.WorkReport
                     {
                         parentStep = new string[] { removed["ParentStep"].ToString(), removed["ParentStepName"].ToString() };
                     }
+                    // 编辑中的步骤随删除前移；删的就是它时，退出编辑
+                    if (e.RowIndex < editRowIndex) editRowIndex--;
+                    else if (e.RowIndex == editRowIndex && ViewState["state"].ToString() == "edit")
+                    {
+                        ViewState["state"] = "new";
+                        BtnAddStep.Text = "添加节点";
+                        Clear();
+                    }
                     dt.Rows.RemoveAt(e.RowIndex);
                     stepNo = dt.Rows.Count;
                     for (int i = 0; i < dt.Rows.Count; i++) dt.Rows[i]["StepNO"] = "第" + (i + 1) + "步";

@@ -156,6 +156,9 @@ namespace CRM.WorkReport
                       dtDrug.Rows[e.RowIndex + 1]["ParentStep"] = dtDrug.Rows[e.RowIndex]["ParentStep"];
                       dtDrug.Rows[e.RowIndex + 1]["ParentStepName"] = dtDrug.Rows[e.RowIndex]["ParentStepName"];
                   }
+                  // 编辑中的步骤随删除前移；删的就是它时，关闭编辑行
+                  if (e.RowIndex < editRowIndex) editRowIndex--;
+                  else if (e.RowIndex == editRowIndex) tr1.Visible = false;
                   dtDrug.Rows.RemoveAt(e.RowIndex);
 
               }
