@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BuessinessChanceAdd.aspx.cs" Inherits="CRM.BussinessChance.AddBuessinessChance" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddBuessinessChance.aspx.cs" Inherits="CRM.BussinessChance.AddBuessinessChance" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

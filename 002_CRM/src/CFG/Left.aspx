@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DictionaryTree.aspx.cs" Inherits="CRM.CFG.Left" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Left.aspx.cs" Inherits="CRM.CFG.Left" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ViewProduction.cs" Inherits="CRM.Production.ViewProduction" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ViewProduction.aspx.cs" Inherits="CRM.Production.ViewProduction" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

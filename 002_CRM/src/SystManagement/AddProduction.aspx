@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddProduction.cs" Inherits="CRM.SystManagement.AddProduction" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AddProduction.aspx.cs" Inherits="CRM.SystManagement.AddProduction" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

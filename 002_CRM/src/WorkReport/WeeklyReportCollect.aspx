@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../ViewWeeklyReport.aspx.cs" Inherits="CRM.WebForm2" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WeeklyReportCollect.aspx.cs" Inherits="CRM.WorkReport.WeeklyReportCollect" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

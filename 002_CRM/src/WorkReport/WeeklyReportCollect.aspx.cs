@@ -10,9 +10,9 @@ using System.Web;
 using System.Configuration;
 using Bussiness;
 
-namespace CRM
+namespace CRM.WorkReport
 {
-public partial class WebForm2 : AgilePage
+public partial class WeeklyReportCollect : AgilePage
 {
     private WeeklyReportDetailProxy Reportcollect = new WeeklyReportDetailProxy();
     private Function Function = new Function();

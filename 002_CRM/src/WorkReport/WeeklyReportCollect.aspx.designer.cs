@@ -1,6 +1,6 @@
-namespace CRM
+namespace CRM.WorkReport
 {
-    public partial class WebForm2
+    public partial class WeeklyReportCollect
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
         protected global::System.Web.UI.WebControls.ImageButton imgBtnSave;
