@@ -26,8 +26,7 @@ namespace Bussiness
         {
             // idea is an id passed alongside the user id; the result is returned as the data layer
             // builds it.
-            ReportSourse_SysUser _DataList = DataAccess.Report_Sysuser(idea, id);
-            return _DataList;
+            return DataAccess.Report_Sysuser(idea, id);
         }
 
         /// <summary>
@@ -40,8 +39,7 @@ namespace Bussiness
         {
             // Same signature as Report_Sysuser but returns the user's customer data in the same
             // source type.
-            ReportSourse_SysUser _CustomerDs = DataAccess.Report_Customer(idea, id);
-            return _CustomerDs;
+            return DataAccess.Report_Customer(idea, id);
             
         }
 
@@ -56,8 +54,7 @@ namespace Bussiness
         public ReportSourse_SysUser report_Bussiness(int idea, string id, string Actiontime, string ActiontimeS)
         {
             // Actiontime and ActiontimeS are the two ends of a time range, passed as strings.
-            ReportSourse_SysUser _report_Bussiness = DataAccess.report_Bussiness(idea, id, Actiontime, ActiontimeS);
-            return _report_Bussiness;
+            return DataAccess.report_Bussiness(idea, id, Actiontime, ActiontimeS);
         }
         /// <summary>
         /// 报表预警统计
@@ -82,8 +79,7 @@ namespace Bussiness
         public ReportSourse_SysUser ReportSysuser_Action(int idea, string id, string Actiontime, string ActiontimeS)
         {
             // Same range parameters as report_Bussiness, applied to action plans.
-            ReportSourse_SysUser _report_SysuserAction = DataAccess.ReportSysuser_Action(idea, id, Actiontime, ActiontimeS);
-            return _report_SysuserAction;
+            return DataAccess.ReportSysuser_Action(idea, id, Actiontime, ActiontimeS);
         }
         /// <summary>
         /// 业务员行动记录统计
@@ -94,8 +90,7 @@ namespace Bussiness
         public ReportSourse_SysUser ReportSysuser_ActionInfo(int idea,string id)
         {
             // Takes no time range, unlike the action plan report.
-            ReportSourse_SysUser _report_SysuserActioinfo = DataAccess.ReportSysuser_ActionInfo(idea,id);
-            return _report_SysuserActioinfo;
+            return DataAccess.ReportSysuser_ActionInfo(idea,id);
         }
 
 
@@ -198,8 +193,7 @@ namespace Bussiness
         public ReportSource_Sales Report_YearSale(int idea, string Year)
         {
             // Chart data; Report_YearSaleInfo returns the tabular data for the same year.
-            ReportSource_Sales _YearSale = DataAccess.Report_YearSale(idea, Year);
-            return _YearSale;
+            return DataAccess.Report_YearSale(idea, Year);
         }
         /// <summary>
         /// 月度销售汇总图表项目TabularData
@@ -209,8 +203,7 @@ namespace Bussiness
         /// <returns></returns>
         public ReportSource_Sales Report_YearSaleInfo(int idea, string Year)
         {
-            ReportSource_Sales _YearSaleInfo = DataAccess.Report_YearSaleInfo(idea, Year);
-            return _YearSaleInfo;
+            return DataAccess.Report_YearSaleInfo(idea, Year);
         }
         /// <summary>
         /// 销售预警
@@ -220,8 +213,7 @@ namespace Bussiness
         public ReportSource_Sales Report_SaleFunnel(DateTime startFrom)
         {
             // Only opportunities from startFrom onward are counted.
-            ReportSource_Sales _SalesFunnel = DataAccess.Report_SaleFunnel(startFrom);
-            return _SalesFunnel;
+            return DataAccess.Report_SaleFunnel(startFrom);
         }
         /// <summary>
         /// 所有商机列表
@@ -232,8 +224,7 @@ namespace Bussiness
         public ReportSource_Sales Report_GetBizChanceDetail(DateTime startFrom, int phase)
         {
             // phase narrows the detail list to one funnel stage.
-            ReportSource_Sales _DetaiList = DataAccess.Report_GetBizChanceDetail(startFrom, phase);
-            return _DetaiList;
+            return DataAccess.Report_GetBizChanceDetail(startFrom, phase);
         }
         #endregion
     }
