@@ -23,13 +23,13 @@ namespace DataAccess
 
             // ExecuteDataSet is used here, not GetTable, so a result with no tables can be handled
             // below.
-            DataSet dt = ExecuteDataSet("DailyReportCollect", s);
+            DataSet ds = ExecuteDataSet("DailyReportCollect", s);
 
             // If the procedure returns no result set, an empty table is returned instead of null.
             // That way callers can bind it without checks.
-            if (dt.Tables.Count > 0)
+            if (ds.Tables.Count > 0)
             {
-                return dt.Tables[0];
+                return ds.Tables[0];
             }
             else
             {
@@ -50,12 +50,12 @@ namespace DataAccess
             };
 
             // This calls P_DailyReport_Search.
-            DataSet dt = ExecuteDataSet("P_DailyReport_Search", s);
+            DataSet ds = ExecuteDataSet("P_DailyReport_Search", s);
 
             // Same rule as above: an empty table rather than null when nothing comes back.
-            if (dt.Tables.Count > 0)
+            if (ds.Tables.Count > 0)
             {
-                return dt.Tables[0];
+                return ds.Tables[0];
             }
             else
             {

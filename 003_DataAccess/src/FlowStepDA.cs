@@ -22,12 +22,12 @@ namespace DataAccess
                     };
 
             // This calls P_FlowStep_Search.
-            DataSet dt = ExecuteDataSet("P_FlowStep_Search", s);
+            DataSet ds = ExecuteDataSet("P_FlowStep_Search", s);
 
             // Returns an empty table when the procedure yields no result set.
-            if (dt.Tables.Count > 0)
+            if (ds.Tables.Count > 0)
             {
-                return dt.Tables[0];
+                return ds.Tables[0];
             }
             else
             {
@@ -45,12 +45,12 @@ namespace DataAccess
                     };
 
             // This calls P_FlowStep_Search.
-            DataSet dt = ExecuteDataSet("P_FlowStep_Search", s);
+            DataSet ds = ExecuteDataSet("P_FlowStep_Search", s);
 
             // Returns an empty table when the procedure yields no result set.
-            if (dt.Tables.Count > 0)
+            if (ds.Tables.Count > 0)
             {
-                return dt.Tables[0];
+                return ds.Tables[0];
             }
             else
             {

@@ -31,12 +31,12 @@ namespace DataAccess
                     };
 
             // ExecuteDataSet is used so that a missing result set can be handled below.
-            DataSet dt = ExecuteDataSet("P_Inquery_Search", s);
+            DataSet ds = ExecuteDataSet("P_Inquery_Search", s);
 
             // Returns an empty table, never null, when no result set comes back.
-            if (dt.Tables.Count > 0)
+            if (ds.Tables.Count > 0)
             {
-                return dt.Tables[0];
+                return ds.Tables[0];
             }
             else
             {

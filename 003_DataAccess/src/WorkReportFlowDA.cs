@@ -17,12 +17,12 @@ namespace DataAccess
                     };
 
             // ExecuteDataSet is used so that a missing result set can be handled below.
-            DataSet dt = ExecuteDataSet("P_WorkReportFlow_Search", s);
+            DataSet ds = ExecuteDataSet("P_WorkReportFlow_Search", s);
 
             // Returns an empty table instead of null when there is no result set.
-            if (dt.Tables.Count > 0)
+            if (ds.Tables.Count > 0)
             {
-                return dt.Tables[0];
+                return ds.Tables[0];
             }
             else
             {
@@ -39,12 +39,12 @@ namespace DataAccess
                 };
 
             // This calls P_WorkReportFlow_Search.
-            DataSet dt = ExecuteDataSet("P_WorkReportFlow_Search", s);
+            DataSet ds = ExecuteDataSet("P_WorkReportFlow_Search", s);
 
             // Returns an empty table instead of null when there is no result set.
-            if (dt.Tables.Count > 0)
+            if (ds.Tables.Count > 0)
             {
-                return dt.Tables[0];
+                return ds.Tables[0];
             }
             else
             {
