@@ -70,7 +70,7 @@ namespace DataAccess
             OrderDetail o = new OrderDetail();
             // First gives the first detail of the order; an order with no detail raises
             // InvalidOperationException.
-            return o.GetAll().Where(OrderList => OrderList.OrderId == Id).First();
+            return o.GetAll().Where(orderDetail => orderDetail.OrderId == Id).First();
         }
 
 
@@ -91,11 +91,11 @@ namespace DataAccess
         /// </summary>
         public bool OrderDetail(int id)
         {
-            OrderDetail and = new OrderDetail();
+            OrderDetail orderDetail = new OrderDetail();
             // All records are loaded, then filtered in memory.
-            List<OrderDetail> And = and.GetAll().Where(orderde => orderde.Id == id).ToList();
+            List<OrderDetail> orderDetails = orderDetail.GetAll().Where(orderde => orderde.Id == id).ToList();
             // Any match at all counts as a duplicate.
-            if (And.Count > 0)
+            if (orderDetails.Count > 0)
             {
                 return true;
             }
