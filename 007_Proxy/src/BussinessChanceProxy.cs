@@ -13,8 +13,8 @@ namespace Proxy
         {
 
             // Uses a fresh business object per call rather than the base instance.
-            BussinessChanceBC Attac = new BussinessChanceBC();
-            return Attac.SelectBussinessChance(idea,user,keywords,condition,StartTime,EndTime,Customer,CreateBy,Code);
+            BussinessChanceBC BussinessChanceBc = new BussinessChanceBC();
+            return BussinessChanceBc.SelectBussinessChance(idea,user,keywords,condition,StartTime,EndTime,Customer,CreateBy,Code);
         }
         /// <summary>
         /// Takes the full search argument list although only a code check is implied; order must

@@ -25,7 +25,7 @@ namespace Proxy
             DataTable dt = Bussiness.Get(flowId);
             DataTable newDt = CreateFlowStepDt();
             DataRow drNew;
-            string[] ChildNode;
+            string[] roleIds;
             int intIndex = 0;
             foreach (DataRow dr in dt.Rows)
             {
@@ -45,9 +45,9 @@ namespace Proxy
                 drNew["RoleList"] = dr["RoleList"].ToString();
                 // Empty items are dropped, so "1;2;" gives ids 1 and 2 and an empty RoleList gives
                 // no role names.
-                ChildNode = dr["RoleList"].ToString().Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                roleIds = dr["RoleList"].ToString().Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 drNew["roleNames"] = "";
-                foreach (string str in ChildNode)
+                foreach (string str in roleIds)
                 {
                     if (drNew["roleNames"].ToString() == "")
                     {
