@@ -72,7 +72,7 @@ namespace Proxy
         /// </summary>
         protected DataTable CreateFlowStepDt()
         {
-            DataTable dt = new DataTable()
+            return new DataTable()
             {
                 Columns = {
                     { "Id", typeof(string) },
@@ -86,7 +86,6 @@ namespace Proxy
                 }
 
             };
-            return dt;
         }
     }
 }
