@@ -124,8 +124,8 @@ namespace AgileBasic {
         private string GetTableName() {
             // Throws if the entity class has no TableAttribute.
             Type type = Assembly.Load(assemblyName).GetType(fullTypeName);
-            object[] infos = type.GetCustomAttributes(typeof(Attributes.TableAttribute), false);
-            string tableName = ((TableAttribute)infos.GetValue(0)).TableName;
+            object[] attributes = type.GetCustomAttributes(typeof(Attributes.TableAttribute), false);
+            string tableName = ((TableAttribute)attributes.GetValue(0)).TableName;
             return tableName;
         }
 
