@@ -125,8 +125,7 @@ namespace AgileBasic {
             // Throws if the entity class has no TableAttribute.
             Type type = Assembly.Load(assemblyName).GetType(fullTypeName);
             object[] attributes = type.GetCustomAttributes(typeof(Attributes.TableAttribute), false);
-            string tableName = ((TableAttribute)attributes.GetValue(0)).TableName;
-            return tableName;
+            return ((TableAttribute)attributes.GetValue(0)).TableName;
         }
 
         /// <summary>
