@@ -356,9 +356,9 @@ namespace AgileControl
             {
                 if (c is IAgileBasicControl)
                 {
-                    IAgileBasicControl newObj = c as IAgileBasicControl;
-                    string proName = newObj.PropertyName;
-                    object proValue = newObj.AgileValue;
+                    IAgileBasicControl agileCtrl = c as IAgileBasicControl;
+                    string proName = agileCtrl.PropertyName;
+                    object proValue = agileCtrl.AgileValue;
                     //通过反射找到generator实体中对应属性然后赋值
                     Assembly.Load(entityAssembly).GetType(entityNamespace + "." + ClassName).GetProperty(proName).SetValue(generator.Entity, proValue, null);
                 }

@@ -169,8 +169,8 @@ namespace AgileControl
             base.OnLoad(e);
             if (ForeignTableName != string.Empty && DisplayCol != string.Empty && ValueCol != string.Empty)
             {
-                string str = ConfigurationManager.ConnectionStrings["AgileConnectionString"].ToString();
-                SqlConnection conn = new SqlConnection(str);
+                string connectionString = ConfigurationManager.ConnectionStrings["AgileConnectionString"].ToString();
+                SqlConnection conn = new SqlConnection(connectionString);
                 conn.Open();
                 try
                 {

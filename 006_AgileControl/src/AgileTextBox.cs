@@ -176,8 +176,8 @@ namespace AgileControl
             // All three must be non-empty; if any is missing, Text is left as it is.
             if (ForeignTableName != string.Empty && DisplayCol != string.Empty && ValueCol != string.Empty)
             {
-                string str = ConfigurationManager.ConnectionStrings["AgileConnectionString"].ToString();
-                SqlConnection conn = new SqlConnection(str);
+                string connectionString = ConfigurationManager.ConnectionStrings["AgileConnectionString"].ToString();
+                SqlConnection conn = new SqlConnection(connectionString);
                 conn.Open();
                 try
                 {
