@@ -82,7 +82,7 @@ namespace AgileControl
         {
             get
             {
-                return Common.ParseType((object)Checked, ValueType);
+                return Common.ParseType(Checked, ValueType);
 
             }
             set

@@ -200,8 +200,7 @@ namespace AgileControl
                 {
                     if ((c1 as IAgileBasicControl).PropertyName == primaryName)
                     {
-                        string get = Convert.ToString((c1 as IAgileBasicControl).AgileValue);
-                        returnValue = get;
+                        returnValue = Convert.ToString((c1 as IAgileBasicControl).AgileValue);
                     }
                 }
                 else

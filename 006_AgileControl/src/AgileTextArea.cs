@@ -432,7 +432,7 @@ namespace AgileControl
         /// </summary>
         private string setClipStr()
         {
-            string setClipboard = "function setClipboard(maintext) {"+
+            return "function setClipboard(maintext) {"+
     "if (window.clipboardData) {"+
         "return (window.clipboardData.setData('Text', maintext));" +
     "}else if (window.netscape) {" +
@@ -455,7 +455,6 @@ namespace AgileControl
     "}"+
     "return false;"+
 "}";
-            return setClipboard;
         }
         /// <summary>
         /// 获取浏览器粘贴板上的字符串
@@ -466,7 +465,7 @@ namespace AgileControl
             // This returns JavaScript defining getClipboard, which returns null when no clipboard
             // is reachable. The transfer length is in bytes of UTF-16, so it is halved to get
             // characters.
-            string getCliboard = " function getClipboard() {"+
+            return " function getClipboard() {"+
     "if (window.clipboardData) {"+
        "   return(window.clipboardData.getData('Text')); "+
     "}else if (window.netscape) {" +
@@ -499,7 +498,6 @@ namespace AgileControl
     "}"+
     "return null;" +
     "} ";
-            return getCliboard ;
         }
     }
 }
