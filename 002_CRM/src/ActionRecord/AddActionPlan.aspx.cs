@@ -36,7 +36,7 @@ namespace CRM.ActionRecord
             {
                 int cusId = int.Parse(Request.QueryString["cstId"].ToString());
                 Entity.Customer customer = new Entity.Customer();
-                customer = customer.GetEntity(cusId) as Entity.Customer;
+                customer = customer.GetEntity(cusId);
                 hfCustomerId.Value = customer.Id.ToString();
                 txtCustomerId.Text = customer.Name;
             }

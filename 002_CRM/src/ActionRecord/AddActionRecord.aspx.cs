@@ -41,7 +41,7 @@ namespace CRM.ActionRecord
             {
                 int Id = int.Parse(Request.QueryString["cstId"].ToString());
                 Entity.Customer c = new Entity.Customer();
-                c = c.GetEntity(Id) as Entity.Customer;
+                c = c.GetEntity(Id);
                 hfCustomerId.Value =c.Id.ToString();
                 txtCustomerId.Text = c.Name;
             }

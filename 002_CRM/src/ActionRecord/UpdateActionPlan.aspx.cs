@@ -29,11 +29,11 @@ namespace CRM.ActionRecord
         private void TransferData()
         {
             ActionPlan AP = new ActionPlan();
-            AP = (ActionPlan)AP.GetEntity(Request.QueryString["id"]);
+            AP = AP.GetEntity(Request.QueryString["id"]);
             try
             {
                 Entity.Customer Cst = new Entity.Customer();
-                Cst = (Entity.Customer)Cst.GetEntity(AP.CustomerId);
+                Cst = Cst.GetEntity(AP.CustomerId);
                 txtCustomerId.Text = Cst.Name;
             }
             catch 
@@ -43,7 +43,7 @@ namespace CRM.ActionRecord
             try
             {
                 LinkMan LM = new LinkMan();
-                LM = (LinkMan)LM.GetEntity(AP.ContactWith);
+                LM = LM.GetEntity(AP.ContactWith);
                 txtContact.Text = LM.Name;
             }
             catch 
@@ -54,7 +54,7 @@ namespace CRM.ActionRecord
             try
             {
                 SysUser SU = new SysUser();
-                SU = (SysUser)SU.GetEntity(AP.ChargePerson);
+                SU = SU.GetEntity(AP.ChargePerson);
                 txtChargePerson.Text = SU.Name;
             }
             catch 

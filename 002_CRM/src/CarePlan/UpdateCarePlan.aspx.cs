@@ -38,10 +38,10 @@ namespace CRM.CarePlan
             try
             {
                 int Id = Int32.Parse(hfCustomerId.Value);
-                Entity.Customer customer = ((Entity.Customer)(new Entity.Customer().GetEntity(Id)));
+                Entity.Customer customer = new Entity.Customer().GetEntity(Id);
                 txtCustomerId.Text = customer.Name;
 
-                LinkMan linkManProxy = ((LinkMan)(new LinkMan().GetEntity(hfLinkManId.Value)));
+                LinkMan linkManProxy = new LinkMan().GetEntity(hfLinkManId.Value);
                 txtLinkManId.Text = linkManProxy.Name;
 
                 #region new

@@ -223,7 +223,7 @@ namespace CRM.Order
             if (e.Row.RowType == DataControlRowType.Footer)
             {
                 e.Row.Cells[3].Text = "总价格：";
-                string d = Convert.ToDouble(sum).ToString("f2");
+                string d = sum.ToString("f2");
                 e.Row.Cells[4].Text = d;
                 txtOrderAmount.Text = sum.ToString();
             }
