@@ -46,7 +46,7 @@ namespace CRM
         {
             try
             {
-                this.ViewState["FileName"] = File_Up.PostedFile.FileName.ToString();
+                this.ViewState["FileName"] = File_Up.PostedFile.FileName;
                 string Extension = System.IO.Path.GetExtension(File_Up.PostedFile.FileName);
                 if (PubFunc.IsServerPage(File_Up.PostedFile.FileName))
                 {

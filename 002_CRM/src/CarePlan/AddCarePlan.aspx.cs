@@ -68,9 +68,9 @@ namespace CRM.CarePlan
             if (this.ddlLinkway.Text.Trim() == "")
             {
                 PubFunc.RunScript(this,"alert('请选择联系方式！');",2);
-                this.txtCustomerId.Text = this.hfCstName.Value.ToString(); //执行到此步时客户(客户经理、联系人)的值就会变为空,恢复为原值。
-                this.txtChargePerson.Text = this.hfChargePersonName.Value.ToString();
-                this.txtLinkManId.Text = this.hfLMName.Value.ToString();
+                this.txtCustomerId.Text = this.hfCstName.Value; //执行到此步时客户(客户经理、联系人)的值就会变为空,恢复为原值。
+                this.txtChargePerson.Text = this.hfChargePersonName.Value;
+                this.txtLinkManId.Text = this.hfLMName.Value;
                 return;
             }
             this.Insert();

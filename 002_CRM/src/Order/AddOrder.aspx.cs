@@ -328,21 +328,21 @@ namespace CRM.Order
             {
                 string str = Request.QueryString["hfcontent"].ToString();
                 string[] strTemp = str.Split(';');
-                txtCode.Text = strTemp[0].ToString();
-                ddlType.SelectedValue = strTemp[1].ToString();
-                txtChanceId.Text = strTemp[2].ToString() != "" ? txtcontent(2, int.Parse(strTemp[2].ToString())) : "--";
-                hfChanceId.Value = strTemp[3].ToString();
-                txtLinkManId.Text = strTemp[8].ToString() != "" ? txtcontent(8, int.Parse(strTemp[8].ToString())) : "--";
-                hfLinkManId.Value = strTemp[9].ToString();
+                txtCode.Text = strTemp[0];
+                ddlType.SelectedValue = strTemp[1];
+                txtChanceId.Text = strTemp[2] != "" ? txtcontent(2, int.Parse(strTemp[2])) : "--";
+                hfChanceId.Value = strTemp[3];
+                txtLinkManId.Text = strTemp[8] != "" ? txtcontent(8, int.Parse(strTemp[8])) : "--";
+                hfLinkManId.Value = strTemp[9];
 
 
-                txtAreaProcess.Text = strTemp[6].ToString();
-                txtAreaSummary.Text = strTemp[7].ToString();
-                txtCustomerId.Text = strTemp[4].ToString() != "" ? txtcontent(4, int.Parse(strTemp[4].ToString())) : "--";
-                hfCustomerId.Value = strTemp[5].ToString();
-                txtOrderTime.Text = strTemp[11].ToString();
-                txtSalesman.Text = strTemp[12].ToString() != "" ? txtcontent(12, int.Parse(strTemp[12].ToString())) : "--";
-                hfSalesman.Value = strTemp[13].ToString();
+                txtAreaProcess.Text = strTemp[6];
+                txtAreaSummary.Text = strTemp[7];
+                txtCustomerId.Text = strTemp[4] != "" ? txtcontent(4, int.Parse(strTemp[4])) : "--";
+                hfCustomerId.Value = strTemp[5];
+                txtOrderTime.Text = strTemp[11];
+                txtSalesman.Text = strTemp[12] != "" ? txtcontent(12, int.Parse(strTemp[12])) : "--";
+                hfSalesman.Value = strTemp[13];
             }
         }
         //根据所传入的Id返回数据库相应的值

@@ -331,7 +331,7 @@ namespace CRM.Order
             //把总价统计出来，并与文本框相结合
             DataTable dt = (DataTable)ViewState["Table"];
 
-            int i = int.Parse(id.ToString());
+            int i = int.Parse(id);
             dt.Rows[gvTR.RowIndex]["id"] = i;
             dt.Rows[gvTR.RowIndex]["OrderListId"] = int.Parse(orderId);
             dt.Rows[gvTR.RowIndex]["ProductionId"] = int.Parse(productionId);
@@ -372,7 +372,7 @@ namespace CRM.Order
             //把总价统计出来，并与文本框相结合
             DataTable dt = (DataTable)ViewState["Table"];
 
-            dt.Rows[gvTR.RowIndex]["id"] =int.Parse(id.ToString());
+            dt.Rows[gvTR.RowIndex]["id"] =int.Parse(id);
             dt.Rows[gvTR.RowIndex]["OrderListId"] = int.Parse(orderId);
             dt.Rows[gvTR.RowIndex]["ProductionId"] = int.Parse(productionId);
             dt.Rows[gvTR.RowIndex]["ProductionName"] = lblProductionId;
