@@ -165,8 +165,8 @@ namespace CRM.Order
                     int orderId = (orderlists[0] as Entity.OrderList).Id;
                     GridOrder.AgileValue = orderId;
                     GridOrder.ValueType = AgileControl.Common.ValueType.Int;
-                    string msReConfirmInfo = GridOrder.Group;
-                    Insert(msReConfirmInfo);
+                    string groupName = GridOrder.Group;
+                    Insert(groupName);
                     PubFunc.RunScript(this, "alert('添加成功');Redirect('OrderList.aspx')");
                 }
 
@@ -346,32 +346,32 @@ namespace CRM.Order
             }
         }
         //根据所传入的Id返回数据库相应的值
-        public string txtcontent(int num, int txt)
+        public string txtcontent(int index, int id)
         {
             Dictionary dic = new Dictionary();
             LinkMan linkman = new LinkMan();
             SysUser user = new SysUser();
             Entity.Customer custorer = new Entity.Customer();
             Entity.BussinessChance chance = new Entity.BussinessChance();
-            if (num == 1)//订单类型
+            if (index == 1)//订单类型
             {
-                return dic.GetAll().Where(d => d.Id == txt).Single().Name;
+                return dic.GetAll().Where(d => d.Id == id).Single().Name;
             }
-            else if (num == 2)//商机名称
+            else if (index == 2)//商机名称
             {
-                return chance.GetAll().Where(d => d.Id == txt).Single().Name;
+                return chance.GetAll().Where(d => d.Id == id).Single().Name;
             }
-            else if (num == 8)//联系人名称
+            else if (index == 8)//联系人名称
             {
-                return linkman.GetAll().Where(d => d.Id == txt).Single().Name;
+                return linkman.GetAll().Where(d => d.Id == id).Single().Name;
             }
-            else if (num == 4)//客户名称
+            else if (index == 4)//客户名称
             {
-                return custorer.GetAll().Where(d => d.Id == txt).Single().Name;
+                return custorer.GetAll().Where(d => d.Id == id).Single().Name;
             }
-            else if (num == 12)//业务员
+            else if (index == 12)//业务员
             {
-                return user.GetAll().Where(d => d.Id == txt).Single().Name;
+                return user.GetAll().Where(d => d.Id == id).Single().Name;
             }
             else return "";
         }    

@@ -68,7 +68,7 @@ namespace CRM.Order
 
             if (ViewState["id"] != null)
             {
-                OrderProxy Product = new OrderProxy();
+                OrderProxy orderProxy = new OrderProxy();
                 string id = ViewState["id"].ToString();
                 string[] ss = ViewState["id"].ToString().Split(';');
                 foreach (string s in ss)
@@ -76,7 +76,7 @@ namespace CRM.Order
                     if (s != "")
                     {
                         int i = int.Parse(s);
-                        Product.OrderDetailDelete(1, i.ToString());
+                        orderProxy.OrderDetailDelete(1, i.ToString());
                     }
                 }
                 BindGrid();
@@ -122,7 +122,7 @@ namespace CRM.Order
                     //设置明细ID
                      id =int.Parse( d.Rows[i][0].ToString());
 
-                     int orderId = int.Parse(d.Rows[i][2].ToString());
+                     int productionId = int.Parse(d.Rows[i][2].ToString());
                      int OrderListId = int.Parse(ViewState["ID"].ToString());
                      string ProductionName = d.Rows[i][7].ToString();
                      string Price = d.Rows[i][3].ToString();
@@ -133,7 +133,7 @@ namespace CRM.Order
                     //绑定表格
                      if (ViewState["Table"] == null)
                      {
-                         CreateDataTable(id, OrderListId, orderId, ProductionName, Price, SalePrice, Number);
+                         CreateDataTable(id, OrderListId, productionId, ProductionName, Price, SalePrice, Number);
                      }
                      else
                      {
@@ -150,7 +150,7 @@ namespace CRM.Order
                              DataRow dr = dt.NewRow();
                              dr["id"] = id;
                              dr["OrderListId"] = OrderListId;
-                             dr["ProductionId"] = orderId;
+                             dr["ProductionId"] = productionId;
                              dr["ProductionName"] = ProductionName;
                              dr["Price"] = Price;
                              dr["SalePrice"] = SalePrice;
@@ -185,7 +185,7 @@ namespace CRM.Order
                 {
                     DataTable d = order.GetOrder (0, hfOrder.Value);
                     //设置产品ID
-                    int orderId = int.Parse(d.Rows[0]["Id"].ToString());
+                    int productionId = int.Parse(d.Rows[0]["Id"].ToString());
                     int OrderListId = int.Parse(ViewState["ID"].ToString());
                     string ProductionName = d.Rows[0]["Name"].ToString();
                     string Price = d.Rows[0]["PurchasePrice"].ToString();
@@ -200,7 +200,7 @@ namespace CRM.Order
                         DataRow dr = dt.NewRow();
                         dr["id"] = 0;
                         dr["OrderListId"] = OrderListId;
-                        dr["ProductionId"] = orderId;
+                        dr["ProductionId"] = productionId;
                         dr["ProductionName"] = ProductionName;
                         dr["Price"] = Price;
                         dr["SalePrice"] =SalePrice;
@@ -219,7 +219,7 @@ namespace CRM.Order
                     }
                     else
                     {
-                        CreateDataTable(0, OrderListId, orderId, ProductionName, Price, SalePrice, Number);
+                        CreateDataTable(0, OrderListId, productionId, ProductionName, Price, SalePrice, Number);
                         sum = Convert.ToDecimal(SalePrice);
                     }
                     GridOrderDetail.DataBind();
@@ -297,16 +297,16 @@ namespace CRM.Order
                 e.Row.Cells[3].Text = "总价格：";
                 //把最新计算出来的总价绑定到文本框
                 txtOrderAmount.Text = sum.ToString();
-                decimal int1 = rowsTotal;
+                decimal total = rowsTotal;
                 rowsTotal = 0;
-                if (int1.ToString() == "0")
+                if (total.ToString() == "0")
                 {
                     for (int i = 0; i < GridOrderDetail.Rows.Count; i++)
                     {
-                        int1 = int1 + decimal.Parse(GridOrderDetail.Rows[i].Cells[4].Text);
+                        total = total + decimal.Parse(GridOrderDetail.Rows[i].Cells[4].Text);
                     }
                 }
-                e.Row.Cells[4].Text = int1.ToString();
+                e.Row.Cells[4].Text = total.ToString();
             }
         }
 
