@@ -75,7 +75,7 @@ namespace CRM
             txtUploadUser.Text = userSys.Id.ToString();
             txtUploadTime.Text = string.Format("{0:f}", datetime);
             string Description = txt_Description.Value;
-            string customerName = lblCustomerId.Text;
+            string customerId = lblCustomerId.Text;
             AttachmentProxy p = new AttachmentProxy();
             p.AttachmentInsert(txtAreaName.Text, txt_Description.Value, int.Parse(this.ViewState["CustomerId"].ToString()), System.DateTime.Parse(txtUploadTime.Text), txtAreaPath.Text, int.Parse(txtUploadUser.Text));
             PubFunc.RunScript(this, "alert('附件添加成功')",1);

@@ -33,18 +33,18 @@ namespace CRM.CarePlan
 
             string sessionLogin = ConfigurationManager.AppSettings["LoginSessionName"].ToString();
             SysUser user = Session[sessionLogin] as SysUser;
-            CarePlanProxy odelivery = new CarePlanProxy();
+            CarePlanProxy carePlanProxy = new CarePlanProxy();
 
             string planLink = ddlLinkway.SelectedIndex == -1 ? null : ddlLinkway.SelectedValue;
             DataTable dt = new DataTable();
 
             if (Request.QueryString["cstId"] != null)
             {
-                dt = odelivery.Get(user.Id, Request.QueryString["cstId"], "", "", "", "", "", "");
+                dt = carePlanProxy.Get(user.Id, Request.QueryString["cstId"], "", "", "", "", "", "");
             }
             else
             {
-                dt = odelivery.Get(user.Id, hfCustomerId.Value, hfLinkManId.Value, planLink, txtTopic.Text.Trim(), txtFrom.Text, txtTo.Text,hfChargePerson.Value);
+                dt = carePlanProxy.Get(user.Id, hfCustomerId.Value, hfLinkManId.Value, planLink, txtTopic.Text.Trim(), txtFrom.Text, txtTo.Text,hfChargePerson.Value);
             }
 
             Pagenation1.InitPageControl(gvCarePlan, dt,true);

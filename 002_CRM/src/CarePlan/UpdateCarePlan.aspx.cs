@@ -41,8 +41,8 @@ namespace CRM.CarePlan
                 Entity.Customer customer = new Entity.Customer().GetEntity(Id);
                 txtCustomerId.Text = customer.Name;
 
-                LinkMan linkManProxy = new LinkMan().GetEntity(hfLinkManId.Value);
-                txtLinkManId.Text = linkManProxy.Name;
+                LinkMan linkMan = new LinkMan().GetEntity(hfLinkManId.Value);
+                txtLinkManId.Text = linkMan.Name;
 
                 #region new
 

@@ -29,8 +29,8 @@ namespace CRM.Customer
         {
             if (!IsPostBack)
             {
-                string username = System.Configuration.ConfigurationManager.AppSettings["LoginSessionName"].ToString();
-                SysUser loginuser = System.Web.HttpContext.Current.Session[username] as SysUser;
+                string sessionName = System.Configuration.ConfigurationManager.AppSettings["LoginSessionName"].ToString();
+                SysUser loginuser = System.Web.HttpContext.Current.Session[sessionName] as SysUser;
 
                 this.ViewState["UserId"] = loginuser.Id;
 
@@ -487,8 +487,8 @@ namespace CRM.Customer
             PowerListProxy plp = new PowerListProxy();
             RelationshipRolePowerProxy roleBuutonProxy = new RelationshipRolePowerProxy();
             PowerList pList = new PowerList();
-            string username = System.Configuration.ConfigurationManager.AppSettings["LoginSessionName"].ToString();
-            SysUser loginuser = System.Web.HttpContext.Current.Session[username] as SysUser;
+            string sessionName = System.Configuration.ConfigurationManager.AppSettings["LoginSessionName"].ToString();
+            SysUser loginuser = System.Web.HttpContext.Current.Session[sessionName] as SysUser;
 
             string strRole = loginuser.Role.ToString();
             pList = plp.GetPowerListByName("分配客户");

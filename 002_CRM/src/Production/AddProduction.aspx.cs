@@ -63,10 +63,10 @@ namespace CRM.Production
                 }
                 else
                 {
-                    string str = this.Uploader1.AcceptUpload();
-                    if (str != string.Empty)
+                    string fileName = this.Uploader1.AcceptUpload();
+                    if (fileName != string.Empty)
                     {
-                        this.txtPhoto.Text = str;
+                        this.txtPhoto.Text = fileName;
                     }
                     this.Insert();
                     if (Request.QueryString["type"] != null)
