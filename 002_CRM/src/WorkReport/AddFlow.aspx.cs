@@ -150,8 +150,7 @@ namespace CRM.WorkReport
             flow.ForRptType = int.Parse(ddlForRptType.SelectedValue);
             flow.IsActived = true;
             flow.StepNum = int.Parse(txtStepNum.Text);
-            object obj = flow.Insert();
-            int flowId = (obj as Entity.Flow).Id;  // 流程Id
+            int flowId = flow.Insert().Id;  // 流程Id
 
             // 再保存流程步骤
             SaveSteps(flowId);

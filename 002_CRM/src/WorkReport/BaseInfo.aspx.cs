@@ -75,7 +75,7 @@ namespace CRM.WorkReport
         {
             int id = int.Parse(((LinkButton)sender).CommandArgument);
             Flow flow = new Flow();
-            Flow eFlow = (Flow)flow.GetEntity(id);
+            Flow eFlow = flow.GetEntity(id);
             eFlow.Id = id;
             eFlow.IsActived=true;
             eFlow.Update();
@@ -85,7 +85,7 @@ namespace CRM.WorkReport
         {
             int id = int.Parse(((LinkButton)sender).CommandArgument);
             Flow flow = new Flow();
-            Flow eFlow = (Flow)flow.GetEntity(id);
+            Flow eFlow = flow.GetEntity(id);
             eFlow.Id = id;
             eFlow.IsActived=false;
             eFlow.Update();

@@ -47,55 +47,55 @@ namespace CRM.WorkReport
         #region show text label ect
         public bool Show(string rptId,string status)
         {
-            bool flag = true;
+            bool visible = true;
             if (Request.QueryString["isChk"] != null)
             {
-                flag = false;
+                visible = false;
             }
             else
             {
                 if (rptId == "")
                 {
-                    flag = false;
+                    visible = false;
                 }
                 else
                 {
                     if(rptId!=""&&status!="已提交")
                     {
-                        flag=false;
+                        visible=false;
                     }
                 }
             }
-            return flag;
+            return visible;
         }
 
         public bool Showtxt(string rptId, string status)
         {
-            bool flag = true;
+            bool visible = true;
             if (Request.QueryString["isChk"] != null)
             {
-                flag = false;
+                visible = false;
             }
             else
             {
                 if (rptId == "")
                 {
-                    flag = false;
+                    visible = false;
                 }
             }
-            return flag;
+            return visible;
         }
         public bool ShowlblStatus(string rptId, string status)
         {
-            bool flag = false;
+            bool visible = false;
             if (Request.QueryString["isChk"] == null)
             {
                 if (rptId != "" && status == "退还")
                 {
-                    flag = true;
+                    visible = true;
                 }
             }
-            return flag;
+            return visible;
         }
         protected bool showlbl()
         {
@@ -113,7 +113,7 @@ namespace CRM.WorkReport
             {
                 if (dt.Rows[i]["rptId"] != DBNull.Value)
                 {
-                    Entity.DailyReport daily = (Entity.DailyReport)new Entity.DailyReport().GetEntity(dt.Rows[i]["rptId"].ToString());
+                    Entity.DailyReport daily = new Entity.DailyReport().GetEntity(dt.Rows[i]["rptId"].ToString());
                     daily.Suggestion = (rptDailyGrid.Items[i].FindControl("txtSuggestion") as TextBox).Text;
                     daily.Update();
                 }
@@ -133,7 +133,7 @@ namespace CRM.WorkReport
             {
                 if (dt.Rows[i]["rptId"] != DBNull.Value)
                 {
-                    Entity.DailyReport daily = (Entity.DailyReport)new Entity.DailyReport().GetEntity(dt.Rows[i]["rptId"].ToString());
+                    Entity.DailyReport daily = new Entity.DailyReport().GetEntity(dt.Rows[i]["rptId"].ToString());
                     daily.Suggestion = (rptDailyGrid.Items[i].FindControl("txtSuggestion") as TextBox).Text;
                     daily.Status = new DictionaryProxy().GetDictionaryByName("完成").Id;
                     daily.Update();

@@ -75,12 +75,12 @@ namespace CRM.WorkReport
         {
 
             DateTime dtReturn = dt;
-            int day = Convert.ToInt32(dt.DayOfWeek);
-            if (day == 6)
+            DayOfWeek day = dt.DayOfWeek;
+            if (day == DayOfWeek.Saturday)
             {
                 dtReturn = dt.AddDays(-1);
             }
-            if (day == 0)
+            if (day == DayOfWeek.Sunday)
             {
                 dtReturn = dt.AddDays(-2);
             }
@@ -99,7 +99,7 @@ namespace CRM.WorkReport
                     ReportSupervisor supervisor = new ReportSupervisor();
                     List<ReportSupervisor> reportSupervisorList = supervisor.GetAll().Where(entity => entity.RoleId == intRoleId).ToList(); 
 
-                    object obj = new object();
+                    object rptDetail = new object();
                     int intRptId = Convert.ToInt32(((LinkButton)sender).CommandArgument);
                     Entity.Task task = new Entity.Task();
 
@@ -136,15 +136,15 @@ namespace CRM.WorkReport
                         Entity.WeeklyReportDetail entityWeeklyReportDetail = new Entity.WeeklyReportDetail();
                         try
                         {
-                            obj = entityWeeklyReportDetail.GetAll().Where(dic =>dic.UserId == intUserId && dic.ReportId == rptId).Single();
+                            rptDetail = entityWeeklyReportDetail.GetAll().Where(dic =>dic.UserId == intUserId && dic.ReportId == rptId).Single();
                         }
                         catch
                         {
-                            obj = null;
+                            rptDetail = null;
                         }
-                        if (obj != null)
+                        if (rptDetail != null)
                         {
-                            Entity.WeeklyReportDetail entity = (Entity.WeeklyReportDetail)obj;
+                            Entity.WeeklyReportDetail entity = (Entity.WeeklyReportDetail)rptDetail;
                             Response.Redirect("WeeklyReportDetail.aspx?Id=" + entity.Id + "&TaskId=" + intRptId);
                         }
                         else
@@ -168,15 +168,15 @@ namespace CRM.WorkReport
                         MonthlyReportDetail entityMonthlyReportDetail = new MonthlyReportDetail();
                         try
                         {
-                            obj = entityMonthlyReportDetail.GetAll().Where(dic => dic.UserId == intUserId && dic.ReportId == rptId).Single();
+                            rptDetail = entityMonthlyReportDetail.GetAll().Where(dic => dic.UserId == intUserId && dic.ReportId == rptId).Single();
                         }
                         catch
                         {
-                            obj = null;
+                            rptDetail = null;
                         }
-                        if (obj != null)
+                        if (rptDetail != null)
                         {
-                            MonthlyReportDetail entity = (MonthlyReportDetail)obj;
+                            MonthlyReportDetail entity = (MonthlyReportDetail)rptDetail;
                             Response.Redirect("MonthReportDetail.aspx?Id=" + entity.Id + "&TaskId=" + intRptId);
                         }
                         else

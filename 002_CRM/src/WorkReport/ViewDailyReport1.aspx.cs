@@ -25,14 +25,14 @@ namespace CRM.WorkReport
         //Enable update button
         private void EnableUpdate()
         {
-            Entity.DailyReport dr = (Entity.DailyReport)(new Entity.DailyReport()).GetEntity(Request.QueryString["Id"]);
-            if(((Dictionary)(new Dictionary()).GetEntity(dr.Status)).Name!="退还")
+            Entity.DailyReport dr = (new Entity.DailyReport()).GetEntity(Request.QueryString["Id"]);
+            if((new Dictionary()).GetEntity(dr.Status).Name!="退还")
                 imgBtnUpdate.Visible = false;
         }
         protected void TranferData()
         {
             string Status = lblStatus.Text; 
-            lblStatus.Text=((Dictionary)new Dictionary().GetEntity(Status)).Name;
+            lblStatus.Text=new Dictionary().GetEntity(Status).Name;
         }
         // Go back
         protected void imgBtnBack_Click(object sender, ImageClickEventArgs e)

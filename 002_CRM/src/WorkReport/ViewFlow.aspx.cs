@@ -57,13 +57,13 @@ namespace CRM.WorkReport
             // already held.
             try
             {
-                string Value = this.lblForRptType.Text.Trim();
+                string strRptType = this.lblForRptType.Text.Trim();
                 // The label holds a dictionary id at this point; a non-numeric value throws and
                 // skips the active-flag rewrite below as well.
-                int Id = int.Parse(Value);
+                int Id = int.Parse(strRptType);
                 this.lblForRptType.Text = new Entity.Dictionary().GetEntity(Id).Name;
-                string Value2 = this.lblIsActived.Text;
-                this.lblIsActived.Text = Value2 == "True" ? "启用" : "停用";
+                string strIsActived = this.lblIsActived.Text;
+                this.lblIsActived.Text = strIsActived == "True" ? "启用" : "停用";
             }
             catch
             {

@@ -66,14 +66,14 @@ namespace CRM.WorkReport
             if (strType == "周报表")
             {
                 Task entity = new Task();
-                string strYear = entity.GetEntity(strTaskId).WeekNum.ToString();
-                str = "第" + strYear + "周";
+                string strWeekNum = entity.GetEntity(strTaskId).WeekNum.ToString();
+                str = "第" + strWeekNum + "周";
             }
             if (strType == "月报表")// 月报表
             {
                 Task entity = new Task();
-                string strYear = entity.GetEntity(strTaskId).WeekNum.ToString();
-                str = "第" + strYear + "月";
+                string strWeekNum = entity.GetEntity(strTaskId).WeekNum.ToString();
+                str = "第" + strWeekNum + "月";
             }
             return str;
                 
@@ -198,7 +198,7 @@ namespace CRM.WorkReport
         {
             try
             {
-                object obj = new object();
+                object rptDetail = new object();
                 int intTaskId = Convert.ToInt32(((LinkButton)sender).CommandArgument);
                
                 Task taskBC = new Task();
@@ -218,18 +218,18 @@ namespace CRM.WorkReport
                     int intRptId = taskBC.GetEntity(intTaskId).RptId;
                     try
                     {
-                        obj = weekBC.GetAll().Where(dic => (dic.UserId == intUserId) &&
+                        rptDetail = weekBC.GetAll().Where(dic => (dic.UserId == intUserId) &&
                             (dic.ReportId == intRptId)).Single();
 
                     }
                     catch
                     {
-                        obj = null;
+                        rptDetail = null;
                     }
 
-                    if (obj != null)
+                    if (rptDetail != null)
                     {
-                        Entity.WeeklyReportDetail weekEntity = (Entity.WeeklyReportDetail)obj;
+                        Entity.WeeklyReportDetail weekEntity = (Entity.WeeklyReportDetail)rptDetail;
                         Response.Redirect("WeeklyReportDetail.aspx?Id=" + weekEntity.Id + "&TaskId=" + intTaskId);
                     }
                     else
@@ -250,18 +250,18 @@ namespace CRM.WorkReport
                     int intRptId = taskBC.GetEntity(intTaskId).RptId;
                     try
                     {
-                        obj = monthBC.GetAll().Where(dic => (dic.UserId == intUserId) &&
+                        rptDetail = monthBC.GetAll().Where(dic => (dic.UserId == intUserId) &&
                             (dic.ReportId == intRptId)).Single();
 
                     }
                     catch
                     {
-                        obj = null;
+                        rptDetail = null;
                     }
 
-                    if (obj != null)
+                    if (rptDetail != null)
                     {
-                        MonthlyReportDetail monthEntity = (MonthlyReportDetail)obj;
+                        MonthlyReportDetail monthEntity = (MonthlyReportDetail)rptDetail;
                         Response.Redirect("MonthReportDetail.aspx?Id=" + monthEntity.Id + "&TaskId=" + intTaskId);
                     }
                     else

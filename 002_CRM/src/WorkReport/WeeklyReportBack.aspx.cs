@@ -59,7 +59,7 @@ namespace CRM.WorkReport
             }
             else
             {
-                Entity.DailyReport rpt = new Entity.DailyReport().GetEntity(Request.QueryString["RptId"]) as Entity.DailyReport;
+                Entity.DailyReport rpt = new Entity.DailyReport().GetEntity(Request.QueryString["RptId"]);
                 rpt.Status = new Proxy.DictionaryProxy().GetDictionaryByName("退还").Id;
                 rpt.Update();
                 Proxy.TaskProxy task = new Proxy.TaskProxy();
