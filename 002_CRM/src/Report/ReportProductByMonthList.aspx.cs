@@ -60,7 +60,7 @@ namespace CRM.Report
                 ReportSource_Sales rptSource = rptPro.ReportProductByMonth(1, null, txtYear.Text.Trim(), txtMonth.Text.Trim(), ddlType.SelectedValue);
                 rvProductList.LocalReport.ReportPath = Server.MapPath("~\\Report\\ReportProductByMonth.rdlc");
                 rvProductList.LocalReport.DataSources.Clear();
-                ReportDataSource RDSource = new ReportDataSource("DSProductMonth", (System.Data.DataTable)rptSource.Tables["ProductByMonth"]);
+                ReportDataSource RDSource = new ReportDataSource("DSProductMonth", rptSource.Tables["ProductByMonth"]);
                 rvProductList.LocalReport.DataSources.Add(RDSource);
                 rvProductList.LocalReport.Refresh();
             }
@@ -80,7 +80,7 @@ namespace CRM.Report
             ReportSource_Sales rptSource = rptPro.ReportProductByMonth(2,ProductId, txtYear.Text.Trim(), txtMonth.Text.Trim(), null);
             (e.Report as Microsoft.Reporting.WebForms.LocalReport).ReportPath = Server.MapPath("~\\Report\\ReportProductByMonthDetail.rdlc");
             (e.Report as Microsoft.Reporting.WebForms.LocalReport).DataSources.Clear();// 打开钻透报表时，清除数据集中原来的数据。      
-            ReportDataSource RDSource = new ReportDataSource("DSProductMonthDetail", (System.Data.DataTable)rptSource.Tables["ProductByMonthDetail"]);// 实例化要连接报表要显示数据的数据集。
+            ReportDataSource RDSource = new ReportDataSource("DSProductMonthDetail", rptSource.Tables["ProductByMonthDetail"]);// 实例化要连接报表要显示数据的数据集。
             (e.Report as Microsoft.Reporting.WebForms.LocalReport).DataSources.Add(RDSource); // 将数据集添加到报表资源。
             (e.Report as Microsoft.Reporting.WebForms.LocalReport).Refresh();// 刷新报表
         }

@@ -36,7 +36,7 @@ namespace CRM.Report
             ReportViewer_Sysuser.LocalReport.ReportPath = Server.MapPath("~\\Report\\Report_SysuserAction.rdlc");
             ReportViewer_Sysuser.LocalReport.DataSources.Clear();
             
-            ReportDataSource RDSource = new ReportDataSource("ReportSourse_SysUser", (DataTable)rptSource.Tables["DataSysuserAction"]);
+            ReportDataSource RDSource = new ReportDataSource("ReportSourse_SysUser", rptSource.Tables["DataSysuserAction"]);
             DataTable dts = rptSource.Tables["DataSysuserAction"];
             ReportViewer_Sysuser.LocalReport.DataSources.Add(RDSource);
             ReportViewer_Sysuser.LocalReport.Refresh();
@@ -61,7 +61,7 @@ namespace CRM.Report
             ReportSourse_SysUser rptSource = ReportProxy.ReportSysuser_ActionInfo(5, User);
             (e.Report as Microsoft.Reporting.WebForms.LocalReport).ReportPath = Server.MapPath("~\\Report\\ReportSysuserActionInfo.rdlc");
             (e.Report as Microsoft.Reporting.WebForms.LocalReport).DataSources.Clear(); // 打开钻透报表时，清除数据集中原来的数据。               
-            ReportDataSource RDSource = new ReportDataSource("DataSysuserActionInfo", (DataTable)rptSource.Tables["DataSysuserActionInfo"]);// 实例化要连接报表要显示数据的数据集。
+            ReportDataSource RDSource = new ReportDataSource("DataSysuserActionInfo", rptSource.Tables["DataSysuserActionInfo"]);// 实例化要连接报表要显示数据的数据集。
             DataTable dts = rptSource.Tables["DataSysuserActionInfo"];
             (e.Report as Microsoft.Reporting.WebForms.LocalReport).DataSources.Add(RDSource); // 将数据集添加到报表资源。
             (e.Report as Microsoft.Reporting.WebForms.LocalReport).Refresh();// 刷新报表。           

@@ -36,8 +36,8 @@ namespace CRM.Report
             ReportViewer_YearSale.LocalReport.ReportPath = Server.MapPath(@"~\Report\Report_YearSale.rdlc");
             //绑定数据源并添加到ReportViewer控件
             ReportViewer_YearSale.LocalReport.DataSources.Clear();
-            ReportDataSource rds_Sales = new ReportDataSource("YearSales", (DataTable)ReportSource_Sales.Tables["YearSales"]);
-            DataTable dt = (DataTable)ReportSource_Sales.Tables["YearSales"];
+            ReportDataSource rds_Sales = new ReportDataSource("YearSales", ReportSource_Sales.Tables["YearSales"]);
+            DataTable dt = ReportSource_Sales.Tables["YearSales"];
             ReportViewer_YearSale.LocalReport.DataSources.Add(rds_Sales);
             ReportViewer_YearSale.LocalReport.Refresh();
         }
@@ -52,7 +52,7 @@ namespace CRM.Report
             ReportSource_Sales ReportSource_Sales = ReportProxy.Report_YearSaleInfo(2, TitleID);
             ((LocalReport)e.Report).ReportPath = Server.MapPath(@"~\Report\Report_YearSaleInfo.rdlc");
             ((LocalReport)e.Report).DataSources.Clear();
-            ReportDataSource rdsYear = new ReportDataSource("YearSaleInfo", (DataTable)ReportSource_Sales.Tables["YearSaleInfo"]);
+            ReportDataSource rdsYear = new ReportDataSource("YearSaleInfo", ReportSource_Sales.Tables["YearSaleInfo"]);
             ((LocalReport)e.Report).DataSources.Add(rdsYear);
             ((LocalReport)e.Report).Refresh();
         }
