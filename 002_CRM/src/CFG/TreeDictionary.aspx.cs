@@ -57,8 +57,8 @@ namespace CRM.CFG
         {
             TreeNode tnTchild;
             int parentId = Int32.Parse(parentNode.Value);
-            List<Entity.Dictionary> @where = source.Where(t => t.ParentId == parentId).ToList<Entity.Dictionary>();
-            foreach (Entity.Dictionary Entity in @where)
+            List<Entity.Dictionary> childList = source.Where(t => t.ParentId == parentId).ToList<Entity.Dictionary>();
+            foreach (Entity.Dictionary Entity in childList)
             {
                 tnTchild = new TreeNode();
                 tnTchild.Text = HttpUtility.HtmlEncode(Entity.Name);
