@@ -108,7 +108,7 @@ namespace CRM.Pagenation
                     BoundControl.Attributes["curPage"] = "1";
                 }
 
-                return int.Parse(BoundControl.Attributes["curPage"].ToString());
+                return int.Parse(BoundControl.Attributes["curPage"]);
 
             }
             set
@@ -254,12 +254,12 @@ namespace CRM.Pagenation
                         lblNext.Visible = true;
                         lbNext.Visible = true;
                     }
-                    int num1 = int.Parse(lb_2.Text);
-                    int num2 = int.Parse(lb_4.Text);
+                    int secondLinkPage = int.Parse(lb_2.Text);
+                    int fourthLinkPage = int.Parse(lb_4.Text);
 
                     //==判断当前页码处于什么范围
                     //==当前页不在页码中间，也就是不包括第二页和第四页==
-                    if (CurrentPage <= num1 || CurrentPage >= num2)
+                    if (CurrentPage <= secondLinkPage || CurrentPage >= fourthLinkPage)
                     {
                         //==判断是否是头5页==
                         if (CurrentPage - 2 >= 1)
