@@ -87,12 +87,12 @@ namespace CRM.Sales
                 string endTime = txt_EndJoinTime.Text;
                 string[] s1 = startTime.Split('-');
                 string[] s2 = endTime.Split('-');
-                int startYear = int.Parse(s1[0].ToString());
-                int startMonth = int.Parse(s1[1].ToString());
-                int startDay = int.Parse(s1[2].ToString());
-                int endYear = int.Parse(s2[0].ToString());
-                int endMonth = int.Parse(s2[1].ToString());
-                int endDay = int.Parse(s2[2].ToString());
+                int startYear = int.Parse(s1[0]);
+                int startMonth = int.Parse(s1[1]);
+                int startDay = int.Parse(s1[2]);
+                int endYear = int.Parse(s2[0]);
+                int endMonth = int.Parse(s2[1]);
+                int endDay = int.Parse(s2[2]);
                 if (startYear > endYear)
                 {
                     return true;
