@@ -62,7 +62,7 @@ namespace CRM.SystManagement
         /// </summary>
         protected bool Display(string id, string strState, string strLock)
         {
-            bool flag = false;
+            bool visible = false;
 
             // A row with an id is already granted, so only the unlock button shows; an ungranted
             // row shows only lock; an empty or null id shows both buttons.
@@ -70,19 +70,19 @@ namespace CRM.SystManagement
             {
                 if ((strState == "已授权") && (strLock == "lbtnUnLock"))
                 {
-                    flag = true;
+                    visible = true;
                 }
                 if ((strState == "未授权") && (strLock == "lbtnLock"))
                 {
-                    flag = true;
+                    visible = true;
                 }
             }
             if ((id == "") || (id == null))
             {
-                flag = true;
+                visible = true;
             }
 
-            return flag;
+            return visible;
 
         }
 
