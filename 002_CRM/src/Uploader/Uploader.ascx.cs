@@ -12,8 +12,7 @@ namespace CRM.Uploader
         {
             get
             {
-                string files = hfFiles.Value;
-                return files;
+                return hfFiles.Value;
             }
         }
         public string BindingControlID
